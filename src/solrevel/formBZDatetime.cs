@@ -378,6 +378,11 @@ namespace solrevel
 			return findstr;
 		}
 
+		private void tsPrint_Click(object sender, System.EventArgs e)
+		{
+			cStimulsoftReport.PrintGrid(cfgHMC);
+		}
+
 		private void tsExit_Click(object sender, System.EventArgs e)
 		{
 			this.Close();

@@ -387,7 +387,7 @@ namespace solrevel
 
         private void 自定义报表ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string strfileName = Application.StartupPath + "\\PrintStyle\\ModleStyle.mrt";
+            string strfileName = Path.Combine(Application.StartupPath, "PrintStyle", "ModleStyle.mrt");
 
             Stimulsoft.Report.StiReport Report = new Stimulsoft.Report.StiReport(); //声明报表
             Report.Load(strfileName);
@@ -451,7 +451,15 @@ namespace solrevel
 
         private void 软件帮助ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(Application.StartupPath + "\\help.chm");
+            string helpFile = Path.Combine(Application.StartupPath, "help.chm");
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + helpFile + "\"");//Mono 不会把文件交给 xdg-open
+            }
+            else
+            {
+                Process.Start(helpFile);
+            }
         }
 
         private void toolStripMenuItem3_Click(object sender, EventArgs e)

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Print;
-using Stimulsoft.Report.Dialogs;
-using Stimulsoft.Report.Components;
 
 namespace solrevel
 {

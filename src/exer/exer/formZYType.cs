@@ -391,6 +391,11 @@ namespace solrevel
 		}
 
 
+		private void tsPrint_Click(object sender, System.EventArgs e)
+		{
+			cStimulsoftReport.PrintGrid(cfgHMC);
+		}
+
 		private void tsExit_Click(object sender, System.EventArgs e)
 		{
 			this.Close();

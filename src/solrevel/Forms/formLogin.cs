@@ -116,7 +116,7 @@ namespace solrevel
                     edit2.EditData("Insert into ZE(名称,备注)values('无业','')", true);
                     edit2.EditData("Insert into ZE(名称,备注)values('机关事业','')", true);
                     edit2.EditData("Insert into ZE(名称,备注)values('无','死亡或离婚等')", true);
-                    edit2.EditData("Insert into Users(名称,备注,密码,添加,修改,删除,设置,打印)values('admin','管理员','C9-3E-9B-39-1B-5D-01-63',1,1,1,1,1)", true);
+                    edit2.EditData("Insert into Users(名称,备注,密码,添加,修改,删除,设置,打印)values('admin','管理员','FD-4A-B1-B6-58-12-FB-60',1,1,1,1,1)", true);
                 }
             }
             else if (!Properties.Settings.Default.ConfigServerBool)

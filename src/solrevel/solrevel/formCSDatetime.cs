@@ -557,7 +557,7 @@ namespace solrevel
                 
                 string ss = GetPrintStr();
                 cStimulsoftReport rp = new cStimulsoftReport();
-                rp.MrtStr = Application.StartupPath + @"\Report/报表3.mrt";
+                rp.MrtStr = System.IO.Path.Combine(Application.StartupPath, "Report", "报表3.mrt");
                 DataTable dt = new DataTable();
                 dt.Columns.Clear();
 

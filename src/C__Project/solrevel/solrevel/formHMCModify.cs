@@ -619,6 +619,11 @@ namespace solrevel
             ModifyStr = "Modify";
         }
 
+        private void tsPrint_Click(object sender, EventArgs e)
+        {
+            cStimulsoftReport.PrintGrid(cfgHMC);
+        }
+
         private void tsExit_Click(object sender, EventArgs e)
         {
             this.Close();

@@ -311,6 +311,12 @@ namespace solrevel
 			
 			return findstr;
 		}
+
+		private void tsPrint_Click(object sender, System.EventArgs e)
+		{
+			cStimulsoftReport.PrintGrid(cfgHMC);
+		}
+
 		//退出
 		private void tsExit_Click(object sender, System.EventArgs e)
 		{
