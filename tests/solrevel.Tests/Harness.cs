@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -34,6 +36,14 @@ namespace solrevel.Tests
             }
             new ConfigEdit().WriteConfigFile(Application.StartupPath + @"\testconn.config",
                 "Data Source=127.0.0.1," + port + ";Initial Catalog=solrevel;User ID=sa;Password=solrevel");
+            foreach (string folder in new[] { "Report", "PrintStyle" })
+            {
+                Directory.CreateDirectory(Path.Combine(Application.StartupPath, folder));
+                foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder)))
+                {
+                    File.Copy(file, Path.Combine(Application.StartupPath, folder, Path.GetFileName(file)), true);
+                }
+            }
             object settings = typeof(formLogin).Assembly.GetType("solrevel.Properties.Settings").GetProperty("Default").GetValue(null);
             settings.GetType().GetProperty("ConfigServerBool").SetValue(settings, true);
             Ui.Start();
@@ -52,6 +62,43 @@ namespace solrevel.Tests
         public void Dispose()
         {
             server.Kill();
+        }
+    }
+
+    public static class Db
+    {
+        public static void Exec(string sql)
+        {
+            Assert.True(new DataEdit().EditData(sql, true));
+        }
+
+        public static DataTable Rows(string sql)
+        {
+            return new DataEdit().TableEdit(sql);
+        }
+
+        public static string Scalar(string sql)
+        {
+            return Rows(sql).Rows[0][0].ToString();
+        }
+
+        public static void Settings(int year, bool expired, bool userAndDate)
+        {
+            Exec("update bgmc set unitName='某某单位',year=" + year + ",allowguoqi=" + (expired ? 1 : 0) + ",allowshowuserAndDate=" + (userAndDate ? 1 : 0) + " where unitID=1");
+        }
+
+        // A roster record as formInputExcel.savedata writes it; returns its 序号.
+        public static int AddRecord(string name, string born, int village = 1, int job = 1, int way = 1, string issued = "2010-1-1")
+        {
+            Exec("insert into hmc(村社区单位,父亲姓名,父亲户籍地,父亲职业,母亲姓名,母亲户籍地,母亲职业,联系电话,结婚时间,节育措施,姓名,性别,出生时间,发证时间,证号,奖励月份,奖励金额,账户名称,账户编号,领款人,操作员,录入日期)values("
+                + village + ",'父" + name + "','某地'," + job + ",'母" + name + "','某地'," + job + ",'123','2000-1-1'," + way + ",'" + name + "','男','" + born + "','" + issued + "','Z" + name + "',12,120.5,'户','001','领','admin','2026-1-1')");
+            return Convert.ToInt32(Scalar("select 序号 from hmc where 姓名='" + name + "'"));
+        }
+
+        public static int Village(string name)
+        {
+            Exec("insert into CSD(名称,备注)values('" + name + "','')");
+            return Convert.ToInt32(Scalar("select 编号 from CSD where 名称='" + name + "'"));
         }
     }
 
@@ -75,9 +122,9 @@ namespace solrevel.Tests
             {
                 marshal = new Control();
                 marshal.CreateControl();
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) => CloseDialogs();
-                timer.Start();
+                IntPtr handle = marshal.Handle;
+                // Mono's DataGridView sometimes throws while it paints a list that was just reloaded: keep the loop going
+                Application.ThreadException += (s, e) => Console.WriteLine(e.Exception);
                 ready.Set();
                 Application.Run();
             });
@@ -85,6 +132,24 @@ namespace solrevel.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            // answers the dialogs from a thread of its own: Mono's timers stall in nested modal loops
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    Thread.Sleep(100);
+                    try
+                    {
+                        CloseDialogs();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                    catch (ArgumentException)
+                    {
+                    }
+                }
+            }) { IsBackground = true }.Start();
         }
 
         // Runs the action on the UI thread; returns the messages boxed meanwhile.
@@ -102,27 +167,45 @@ namespace solrevel.Tests
             }
         }
 
+        private static readonly HashSet<Form> seen = new HashSet<Form>();
+
         private static void CloseDialogs()
         {
             foreach (Form form in ToArray())
             {
-                if (!form.Modal)
+                if (!form.Modal || !form.Visible)
                 {
                     continue;
                 }
+                bool box = form.GetType().Name == "MessageBoxForm";
                 lock (Messages)
                 {
-                    if (form.GetType().Name == "MessageBoxForm")
+                    if (seen.Add(form))
                     {
                         FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        Messages.Add(text == null ? form.Text : (string) text.GetValue(form));
+                        if (box)
+                        {
+                            Messages.Add(text == null ? form.Text : (string) text.GetValue(form));
+                        }
+                        else
+                        {
+                            Closed.Add(form);
+                        }
+                    }
+                }
+                form.BeginInvoke(new Action(() =>
+                {
+                    if (box)
+                    {
+                        // as a user clicks the answer (OK where it is the only button)
+                        List<Button> buttons = form.Controls.OfType<Button>().ToList();
+                        (buttons.FirstOrDefault(b => b.DialogResult == Reply) ?? buttons.First()).PerformClick();
                     }
                     else
                     {
-                        Closed.Add(form);
+                        form.DialogResult = DialogResult.Cancel;
                     }
-                }
-                form.DialogResult = form.GetType().Name == "MessageBoxForm" ? Reply : DialogResult.Cancel;
+                }));
             }
         }
 
@@ -140,6 +223,12 @@ namespace solrevel.Tests
         {
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
                 .Invoke(target, args);
+        }
+
+        public static T Show<T>(T form) where T : Form
+        {
+            Run(() => form.Show());
+            return form;
         }
 
         public static T Field<T>(object target, string name)

@@ -58,7 +58,6 @@ namespace solrevel
             this.toolStrip1.TabIndex = 2;
             this.toolStripLabel1.Name = "toolStripLabel1";
             this.toolStripLabel1.Text = "村社区单位选择：";
-            this.tcomcsq.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.tcomcsq.Name = "tcomcsq";
             this.tcomcsq.Size = new System.Drawing.Size(121, 30);
             this.toolStripSeparator1.Name = "toolStripSeparator1";

@@ -73,12 +73,12 @@ namespace solrevel
             this.toolStrip1.TabIndex = 2;
             this.toolStripLabel1.Name = "toolStripLabel1";
             this.toolStripLabel1.Text = "村社区单位：";
-            this.tcomcsq.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.tcomcsq.Name = "tcomcsq";
             this.tcomcsq.Size = new System.Drawing.Size(121, 30);
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripLabel2.Name = "toolStripLabel2";
             this.toolStripLabel2.Text = "姓名/父母姓名/证号：";
+            this.tsText.TextBox.MinimumSize = new System.Drawing.Size(121, 0);   //Mono 按文字宽度排列 ToolStripTextBox
             this.tsText.Name = "tsText";
             this.tsText.Size = new System.Drawing.Size(121, 30);
             this.toolStripSeparator3.Name = "toolStripSeparator3";
