@@ -17,6 +17,7 @@ namespace solrevel.Tests
     public class ServerFixture : IDisposable
     {
         private readonly Process server;
+        private readonly string data = Path.Combine(Path.GetTempPath(), "solrevel-tests-" + Guid.NewGuid().ToString("N"));
 
         public ServerFixture()
         {
@@ -25,7 +26,6 @@ namespace solrevel.Tests
             {
                 dir = Path.GetDirectoryName(dir);
             }
-            string data = Path.Combine(Path.GetTempPath(), "solrevel-tests-" + Guid.NewGuid().ToString("N"));
             int port = FreePort();
             server = Process.Start(new ProcessStartInfo(Path.Combine(dir, "stubs", "sqlservr", "bin", "Debug", "net10.0", "sqlservr"),
                 "--port " + port + " --data " + data + " --browser-port " + FreePort())
@@ -34,16 +34,11 @@ namespace solrevel.Tests
             while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening"))
             {
             }
+            // under dotnet test Application.StartupPath is the test host's folder: the program's files go beside it
             new ConfigEdit().WriteConfigFile(Application.StartupPath + @"\testconn.config",
                 "Data Source=127.0.0.1," + port + ";Initial Catalog=solrevel;User ID=sa;Password=solrevel");
-            foreach (string folder in new[] { "Report", "PrintStyle" })
-            {
-                Directory.CreateDirectory(Path.Combine(Application.StartupPath, folder));
-                foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder)))
-                {
-                    File.Copy(file, Path.Combine(Application.StartupPath, folder, Path.GetFileName(file)), true);
-                }
-            }
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Report"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report", "报表3.mrt"), Path.Combine(Application.StartupPath, "Report", "报表3.mrt"), true);
             object settings = typeof(formLogin).Assembly.GetType("solrevel.Properties.Settings").GetProperty("Default").GetValue(null);
             settings.GetType().GetProperty("ConfigServerBool").SetValue(settings, true);
             Ui.Start();
@@ -62,6 +57,8 @@ namespace solrevel.Tests
         public void Dispose()
         {
             server.Kill();
+            server.WaitForExit();
+            Directory.Delete(data, true);
         }
     }
 

@@ -1,0 +1,170 @@
+using System;
+using System.Data;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Security;
+using System.Text;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Xunit;
+
+namespace solrevel.Tests
+{
+    [Collection("program")]
+    public class MoreJobTests
+    {
+        [Fact]
+        public void PrintShowsThePreviewOfTheListWithTheShippedTemplate()
+        {
+            Db.Settings(30, false, false);
+            using (formCSDatetime form = Ui.Show(new formCSDatetime()))
+            {
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "tsPrint_Click", null, EventArgs.Empty)));
+                Assert.Equal("独生子女父母奖励金申领审核花名册", Ui.Closed.Single().Text);
+            }
+        }
+
+        [Fact]
+        public void SettingsAreSavedAndShowExpiredRecordsAndTheOperatorColumns()
+        {
+            Db.Settings(18, false, false);
+            string old = "过期" + Guid.NewGuid().ToString("N").Substring(0, 4);
+            Db.AddRecord(old, DateTime.Now.AddYears(-19).ToString("yyyy-M-d"));
+            Func<int> listed = () => Db.Rows("select 序号 from hmc where 姓名='" + old + "'" + DateTimeManger.FindTimeStr()).Rows.Count;
+            Assert.Equal(0, listed());
+            using (formSetup form = Ui.Show(new formSetup()))
+            {
+                Assert.Equal("某某单位", Ui.Field<TextBox>(form, "txtUnitName").Text);
+                Ui.Field<TextBox>(form, "txtYear").Text = "十八";
+                Assert.Contains("奖励年限必须是整数！", Ui.Run(() => Ui.Call(form, "btnSave_Click", null, EventArgs.Empty)));
+                Ui.Run(() =>
+                {
+                    Ui.Field<TextBox>(form, "txtUnitName").Text = "新单位";
+                    Ui.Field<TextBox>(form, "txtYear").Text = "20";
+                    Ui.Field<CheckBox>(form, "chkShowUser").Checked = true;
+                    Ui.Call(form, "btnSave_Click", null, EventArgs.Empty);
+                });
+            }
+            Assert.Equal("新单位", new DataEdit().getUnitName());
+            Assert.Equal(1, listed());
+            Assert.Equal(",hmc.操作员,hmc.录入日期", DateTimeManger.ShowUserAndDate());
+            using (formCSDatetime form = Ui.Show(new formCSDatetime()))
+            {
+                C1FlexGrid grid = Ui.Field<C1FlexGrid>(form, "cfgHMC");
+                Assert.Equal(24, grid.Cols.Count);
+                Assert.Equal("操作员|录入日期", grid[0, 22] + "|" + grid[1, 23]);
+            }
+            Db.Exec("update bgmc set allowguoqi=1 where unitID=1");
+            Assert.Equal("", DateTimeManger.FindTimeStr());
+            Db.Settings(18, false, false);
+        }
+
+        [Fact]
+        public void RegistrationRefusesAWrongCode()
+        {
+            SoftReg reg = new SoftReg { RegFileName = "zaltaren" };
+            reg.WriteRegInfo(reg.GetHardId(), "");
+            using (form1Reg form = Ui.Show(new form1Reg()))
+            {
+                Assert.Equal(reg.GetHardNumberId(), Ui.Field<TextBox>(form, "txtHardId").Text);
+                Ui.Field<TextBox>(form, "txtRegCode").Text = "1234-5678-9ABC";
+                Assert.Contains("注册码错误，请与开发商联系！", Ui.Run(() => Ui.Call(form, "btnReg_Click", null, EventArgs.Empty)));
+            }
+            Assert.False(reg.RegOKBool());
+            Assert.Equal(reg.GetHardNumberId(), reg.ReadHardNumberId());
+        }
+
+        [Fact]
+        public void ExcelImportAddsTheSheetsRecords()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "roster-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            WriteXlsx(file, new[]
+            {
+                "序号,村社区单位,父亲姓名,父亲户籍地,父亲职业,母亲姓名,母亲户籍地,母亲职业,联系电话,结婚时间,节育措施,姓名,性别,出生时间,发证时间,证号,奖励月份,奖励金额,账户名称,账户编号,领款人",
+                "1,1,王父,某镇,2,赵母,某镇,3,139,2000-1-1,2,导入甲,男,2010-5-6,2011-1-1,Z01,12,120,王父,6222,王父",
+                "2,1,钱父,某镇,1,孙母,某镇,1,138,2001-1-1,1,导入乙,女,2012-7-8,2013-1-1,Z02,6,60,钱父,6223,钱父",
+            });
+            LoginAsAdmin();
+            using (formInputExcel form = Ui.Show(new formInputExcel()))
+            {
+                Ui.Run(() => Ui.Call(form, "readExcel1", file));
+                Assert.Equal(4, Ui.Field<C1FlexGrid>(form, "cfgHMC").Rows.Count);
+                Assert.Contains("导入数据成功！", Ui.Run(() => Ui.Call(form, "tsInput_Click", null, EventArgs.Empty)));
+            }
+            DataTable rows = Db.Rows("select 父亲职业,出生时间,奖励金额,操作员 from hmc where 姓名='导入甲'");
+            Assert.Equal("2|2010-05-06|120.00|admin", rows.Rows[0][0] + "|" + ((DateTime) rows.Rows[0][1]).ToString("yyyy-MM-dd") + "|" + rows.Rows[0][2] + "|" + rows.Rows[0][3]);
+            Assert.Equal("1", Db.Scalar("select count(*) from hmc where 姓名='导入乙'"));
+        }
+
+        private static void LoginAsAdmin()
+        {
+            UserManage.UserName = "admin";
+            UserManage.UserType = 8;
+        }
+
+        // The plainest workbook: one sheet, every cell an inline string.
+        private static void WriteXlsx(string file, string[] lines)
+        {
+            using (ZipArchive zip = ZipFile.Open(file, ZipArchiveMode.Create))
+            {
+                Action<string, string> part = (name, xml) =>
+                {
+                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(name).Open(), new UTF8Encoding(false)))
+                    {
+                        w.Write("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?>" + xml);
+                    }
+                };
+                const string ns = "http://schemas.openxmlformats.org/";
+                part("[Content_Types].xml", "<Types xmlns=\"" + ns + "package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
+                part("_rels/.rels", "<Relationships xmlns=\"" + ns + "package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + ns + "officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
+                part("xl/workbook.xml", "<workbook xmlns=\"" + ns + "spreadsheetml/2006/main\" xmlns:r=\"" + ns + "officeDocument/2006/relationships\"><sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
+                part("xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + ns + "package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + ns + "officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
+                StringBuilder rows = new StringBuilder();
+                foreach (string line in lines)
+                {
+                    rows.Append("<row>" + string.Concat(line.Split(',').Select(v => "<c t=\"inlineStr\"><is><t>" + SecurityElement.Escape(v) + "</t></is></c>")) + "</row>");
+                }
+                part("xl/worksheets/sheet1.xml", "<worksheet xmlns=\"" + ns + "spreadsheetml/2006/main\"><sheetData>" + rows + "</sheetData></worksheet>");
+            }
+        }
+    }
+
+    // The rules the jobs rest on.
+    [Collection("program")]
+    public class RuleTests
+    {
+        [Fact]
+        public void DateLiteralsInEveryFormTheFormsSendCompareAsDates()
+        {
+            Db.AddRecord("日期甲", "12/10/2008");
+            Db.AddRecord("日期乙", "2009/1/2");
+            Db.AddRecord("日期丙", "2008-9-30");
+            Func<string, string> found = where => string.Join(",", Db.Rows("select 姓名 from hmc where 姓名 like '日期%' and " + where + " order by 出生时间").Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal("日期甲,日期乙", found("出生时间>='12/10/2008'"));
+            Assert.Equal("日期丙,日期甲", found("出生时间<='2008-12-10'"));
+            Assert.Equal("日期乙", found("出生时间>'2008/12/10' and 出生时间<='1/2/2009'"));
+            Assert.Equal("10-1|9-30", Db.Scalar("select begintime from bgmc where unitID=1") + "|" + Db.Scalar("select endtime from bgmc where unitID=1"));
+        }
+
+        [Fact]
+        public void ExpiredFilterLeavesOutChildrenOlderThanTheRewardYears()
+        {
+            Db.Settings(18, false, false);
+            Db.AddRecord("年限内", DateTime.Now.AddYears(-18).AddDays(2).ToString("yyyy-M-d"));
+            Db.AddRecord("已过期", DateTime.Now.AddYears(-18).AddDays(-2).ToString("yyyy-M-d"));
+            Assert.Equal("年限内", Db.Scalar("select 姓名 from hmc where 姓名 in ('年限内','已过期')" + DateTimeManger.FindTimeStr()));
+            Db.Settings(17, false, false);
+            Assert.Equal(0, Db.Rows("select 姓名 from hmc where 姓名 in ('年限内','已过期')" + DateTimeManger.FindTimeStr()).Rows.Count);
+            Db.Settings(18, false, false);
+        }
+
+        [Fact]
+        public void RightsAreReadPerRightForTheLoggedInOperator()
+        {
+            Db.Exec("insert into Users(名称,备注,密码,添加,修改,删除,设置,打印)values('权限丁','','',0,1,0,1,0)");
+            UserManage.UserId = Convert.ToInt32(Db.Scalar("select 编号 from Users where 名称='权限丁'"));
+            Assert.Equal("False,True,False,True,False", string.Join(",", new[] { "添加", "修改", "删除", "设置", "打印" }.Select(UserManage.AllowEditbool)));
+        }
+    }
+}
