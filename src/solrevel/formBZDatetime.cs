@@ -530,6 +530,7 @@ namespace solrevel
 			// 
 			this.tsBeginTime.Name = "tsBeginTime";
 			this.tsBeginTime.Size = new System.Drawing.Size(75, 30);
+			this.tsBeginTime.TextBox.MinimumSize = new System.Drawing.Size(75, 0);   //Mono 按文字宽度排列 ToolStripTextBox
 			this.tsBeginTime.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			// 
 			// toolStripLabel3
@@ -542,6 +543,7 @@ namespace solrevel
 			// 
 			this.tsEndTime.Name = "tsEndTime";
 			this.tsEndTime.Size = new System.Drawing.Size(75, 30);
+			this.tsEndTime.TextBox.MinimumSize = new System.Drawing.Size(75, 0);   //Mono 按文字宽度排列 ToolStripTextBox
 			this.tsEndTime.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			// 
 			// toolStripLabel4
