@@ -18,7 +18,7 @@ namespace Stimulsoft.Report
 
         public void Load(string path)
         {
-            xml = File.ReadAllText(path.Replace('\\', Path.DirectorySeparatorChar));
+            xml = File.ReadAllText(path);
             var doc = new XmlDocument();
             doc.LoadXml(xml);
             XmlNode title = doc.SelectSingleNode("/StiReport/Title");
