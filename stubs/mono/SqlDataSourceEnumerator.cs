@@ -14,14 +14,13 @@ namespace System.Data.Sql
         public DataTable GetDataSources()
         {
             var t = new DataTable("SqlDataSources");
-            foreach (var c in new[] { "ServerName", "InstanceName", "IsClustered", "Version" }) t.Columns.Add(c);
-            string p = Environment.GetEnvironmentVariable("SQLBROWSER_PORT");
+            foreach (var c in new[] { "ServerName", "InstanceName" }) t.Columns.Add(c);
             try
             {
                 using (var u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 {
                     u.Client.ReceiveTimeout = 1000;
-                    u.Send(new byte[] { 3 }, 1, new IPEndPoint(IPAddress.Loopback, string.IsNullOrEmpty(p) ? 1434 : int.Parse(p)));
+                    u.Send(new byte[] { 3 }, 1, new IPEndPoint(IPAddress.Loopback, 1434));
                     var from = new IPEndPoint(IPAddress.Any, 0);
                     byte[] b = u.Receive(ref from);
                     if (b.Length < 3 || b[0] != 5) return t;
@@ -31,7 +30,7 @@ namespace System.Data.Sql
                         string[] f = e.Split(';');
                         Func<string, string> v = k => { for (int i = 0; i + 1 < f.Length; i += 2) if (f[i].Equals(k, StringComparison.OrdinalIgnoreCase)) return f[i + 1]; return ""; };
                         string inst = v("InstanceName");
-                        t.Rows.Add(v("ServerName"), inst == "MSSQLSERVER" ? "" : inst, v("IsClustered"), v("Version"));
+                        t.Rows.Add(v("ServerName"), inst == "MSSQLSERVER" ? "" : inst);
                     }
                 }
             }

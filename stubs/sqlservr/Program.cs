@@ -40,7 +40,7 @@ static class Program
         }
     }
 
-    // SQL Server Browser: answers CLNT_BCAST_EX (2), CLNT_UCAST_EX (3) and CLNT_UCAST_INST (4) with SVR_RESP (5).
+    // SQL Server Browser: answers CLNT_UCAST_EX (3), the request SqlDataSourceEnumerator sends, with SVR_RESP (5).
     static void Browser(UdpClient u)
     {
         while (true)
@@ -48,9 +48,8 @@ static class Program
             IPEndPoint ep = null;
             byte[] q;
             try { q = u.Receive(ref ep); } catch (SocketException) { continue; }
-            if (q.Length == 0 || q[0] < 2 || q[0] > 4) continue;
-            string inst = q[0] == 4 ? Encoding.ASCII.GetString(q, 1, q.Length - 1).TrimEnd('\0') : "MSSQLSERVER";
-            var s = Encoding.ASCII.GetBytes($"ServerName;127.0.0.1;InstanceName;{inst};IsClustered;No;Version;11.0.2100.60;tcp;{Port};;");
+            if (q.Length == 0 || q[0] != 3) continue;
+            var s = Encoding.ASCII.GetBytes($"ServerName;127.0.0.1;InstanceName;MSSQLSERVER;IsClustered;No;Version;11.0.2100.60;tcp;{Port};;");
             var r = new byte[3 + s.Length];
             r[0] = 5; r[1] = (byte)s.Length; r[2] = (byte)(s.Length >> 8);
             s.CopyTo(r, 3);

@@ -26,6 +26,8 @@ sealed class Sql : IDisposable
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     static readonly DateTime Base1900 = new(1900, 1, 1);
     static readonly Regex DateRx = new(@"^\s*(?:(\d{4})[-/](\d{1,2})[-/](\d{1,2})|(\d{1,2})/(\d{1,2})/(\d{4}))(?:[ T]+(\d{1,2}):(\d{1,2})(?::(\d{1,2})(\.\d{1,7})?)?\s*([AP]M)?)?\s*$", I);
+    const string DateError = "Conversion failed when converting date and/or time from character string.";
+    const string DateGlob = "[0-9][0-9][0-9][0-9]-[0-9][0-9]-[0-9][0-9] [0-9][0-9]:[0-9][0-9]:[0-9][0-9].[0-9][0-9][0-9]";
     SqliteConnection conn;
     public string Name;
 
@@ -49,7 +51,8 @@ sealed class Sql : IDisposable
             try { Exec(stmts[i], t, more); o.Write(t.Bytes); }
             catch (Exception e)
             {
-                o.Error(50000, Regex.Replace(e.Message, @"^SQLite Error \d+: '(.*)'\.$", "$1", RegexOptions.Singleline));
+                var msg = Regex.Replace(e.Message, @"^SQLite Error \d+: '(.*)'\.$", "$1", RegexOptions.Singleline);
+                o.Error(msg == DateError ? 241 : 50000, msg);
                 o.Done(2, 0);
                 return;
             }
@@ -100,6 +103,10 @@ sealed class Sql : IDisposable
                 var t = meta[0].Item2;
                 Run("CREATE TABLE IF NOT EXISTS __types(t TEXT COLLATE NOCASE, c TEXT, ty TEXT); DELETE FROM __types WHERE t=" + Q(t) + ";"
                     + string.Concat(meta.Skip(1).Select(x => $"INSERT INTO __types VALUES({Q(t)},{Q(x.Item1)},{Q(x.Item2)});")));
+                // a datetime column takes '' or a date literal (Rewrite made it sortable text); other text fails as in SQL Server
+                foreach (var (c, i) in meta.Skip(1).Where(x => Kind(x.Item2)?.Item1 == K.Date).Select((x, i) => (x.Item1, i)))
+                    foreach (var ev in new[] { "INSERT", "UPDATE" })
+                        Run($"CREATE TRIGGER \"__date_{t}_{i}_{ev}\" BEFORE {ev} ON \"{t}\" WHEN typeof(NEW.\"{c}\")='text' AND NEW.\"{c}\"<>'' AND NEW.\"{c}\" NOT GLOB '{DateGlob}' BEGIN SELECT RAISE(ABORT,'{DateError}'); END");
             }
             if (Regex.IsMatch(s, @"^(insert|update|delete)\s", I)) { o.Done(0x10 | more, r.RecordsAffected); return; }
         }
@@ -116,13 +123,13 @@ sealed class Sql : IDisposable
         c.ExecuteNonQuery();
     }
 
-    // Literals that are dates become one sortable text; [dbo]. and the N'' prefix go away.
+    // Literals that are dates become one sortable text; [dbo]. goes away.
     static string Rewrite(string s)
     {
         var parts = Regex.Split(s, @"('(?:[^']|'')*')");
         for (int i = 0; i < parts.Length; i++)
             if (i % 2 == 1) parts[i] = Date(parts[i][1..^1]) is DateTime d ? "'" + d.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv) + "'" : parts[i];
-            else parts[i] = Regex.Replace(Regex.Replace(parts[i], @"(\[dbo\]|\bdbo)\s*\.\s*", "", I), @"(?<![\w\]""])N$", i + 1 < parts.Length ? "" : "N");
+            else parts[i] = Regex.Replace(parts[i], @"(\[dbo\]|\bdbo)\s*\.\s*", "", I);
         return string.Concat(parts);
     }
 
@@ -163,7 +170,7 @@ sealed class Sql : IDisposable
             if (!c.Success) { cols.Add(p); continue; }
             string type = Regex.Replace(c.Groups[2].Value, @"[\[\]]", "").Trim(), rest = c.Groups[3].Value;
             meta.Add((Unq(c.Groups[1].Value), type));
-            bool text = Regex.IsMatch(type, @"^n?(var)?char|^n?text", I);
+            bool text = Regex.IsMatch(type, @"^varchar", I);
             cols.Add(Regex.IsMatch(rest, @"\bIDENTITY\s*\(", I) ? c.Groups[1].Value + " INTEGER PRIMARY KEY AUTOINCREMENT"
                 : c.Groups[1].Value + " " + type + rest + (text ? " COLLATE NOCASE" : ""));
         }
@@ -176,14 +183,11 @@ sealed class Sql : IDisposable
         int P(int i, int d) => m.Groups[i].Success ? int.Parse(m.Groups[i].Value) : d;
         return m.Groups[1].Value.ToLowerInvariant() switch
         {
-            "int" or "smallint" or "tinyint" or "integer" => (K.Int, 0, 0),
-            "bigint" => (K.Long, 0, 0),
+            "int" => (K.Int, 0, 0),
             "bit" => (K.Bit, 0, 0),
-            "float" or "real" or "double" => (K.Float, 0, 0),
             "decimal" or "numeric" => (K.Dec, P(2, 18), P(3, 0)),
-            "money" => (K.Dec, 19, 4),
-            "datetime" or "datetime2" or "date" or "smalldatetime" => (K.Date, 0, 0),
-            "char" or "varchar" or "nchar" or "nvarchar" or "text" or "ntext" or "uniqueidentifier" => (K.Str, 0, 0),
+            "datetime" or "datetime2" => (K.Date, 0, 0),
+            "varchar" => (K.Str, 0, 0),
             _ => null
         };
     }

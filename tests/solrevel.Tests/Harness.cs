@@ -28,7 +28,7 @@ namespace solrevel.Tests
             }
             int port = FreePort();
             server = Process.Start(new ProcessStartInfo(Path.Combine(dir, "stubs", "sqlservr", "bin", "Debug", "net10.0", "sqlservr"),
-                "--port " + port + " --data " + data + " --browser-port " + FreePort())
+                "--port " + port + " --data " + data)
             { UseShellExecute = false, RedirectStandardOutput = true });
             string line;
             while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening"))
@@ -111,6 +111,8 @@ namespace solrevel.Tests
         public static readonly List<string> Messages = new List<string>();
         public static readonly List<Form> Closed = new List<Form>();
         public static DialogResult Reply = DialogResult.Yes;
+        // fills in the next dialog that is not a message box, instead of cancelling it
+        public static Action<Form> Answer;
 
         public static void Start()
         {
@@ -175,6 +177,7 @@ namespace solrevel.Tests
                     continue;
                 }
                 bool box = form.GetType().Name == "MessageBoxForm";
+                Action<Form> answer = box ? null : Interlocked.Exchange(ref Answer, null);
                 lock (Messages)
                 {
                     if (seen.Add(form))
@@ -197,6 +200,10 @@ namespace solrevel.Tests
                         // as a user clicks the answer (OK where it is the only button)
                         List<Button> buttons = form.Controls.OfType<Button>().ToList();
                         (buttons.FirstOrDefault(b => b.DialogResult == Reply) ?? buttons.First()).PerformClick();
+                    }
+                    else if (answer != null)
+                    {
+                        answer(form);
                     }
                     else
                     {

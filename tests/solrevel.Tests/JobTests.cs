@@ -77,29 +77,41 @@ namespace solrevel.Tests
             Assert.Equal(1, UserManage.UserType);
         }
 
+        private static string[] GridNames(C1FlexGrid grid)
+        {
+            return Enumerable.Range(grid.Rows.Fixed, GridRecords(grid)).Select(r => grid[r, 12].ToString()).ToArray();
+        }
+
         [Fact]
         public void MainWindowListsTheRosterWithItsCountLineAndAsksForRegistrationAfterTheFirstStart()
         {
             Db.Settings(18, false, false);
-            Db.AddRecord("主表" + Guid.NewGuid().ToString("N").Substring(0, 6), DateTime.Now.AddYears(-3).ToString("yyyy-M-d"));
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Db.AddRecord("主表甲" + tag, DateTime.Now.AddYears(-3).ToString("yyyy-M-d"));
+            Db.AddRecord("主表过期" + tag, DateTime.Now.AddYears(-19).ToString("yyyy-M-d"));
             LoginAs("admin", "admin");
             string regFile = Environment.SystemDirectory + "\\zaltaren.bin";
             File.Delete(regFile);
-            int count = Db.Rows("select 序号 from hmc,CSD,jycs,ze,ze as ze1 where csd.编号=hmc.村社区单位 and jycs.编号=hmc.节育措施 and ze.编号=hmc.父亲职业 and hmc.母亲职业=ze1.编号" + DateTimeManger.FindTimeStr()).Rows.Count;
 
             formMain main = Ui.Show(new formMain());
             Assert.Equal("[某某单位]独生子女花名册管理系统", main.Text);
-            Assert.Equal("共有数据: " + count + " 条(不包括已过期花名册用户)", Ui.Field<Label>(main, "label2").Text);
             C1FlexGrid grid = Ui.Field<C1FlexGrid>(main, "cfgHMC");
-            Assert.Equal(count, GridRecords(grid));
+            string[] names = GridNames(grid);
+            Assert.Contains("主表甲" + tag, names);
+            Assert.DoesNotContain("主表过期" + tag, names);
+            Assert.Equal("共有数据: " + names.Length + " 条(不包括已过期花名册用户)", Ui.Field<Label>(main, "label2").Text);
             Assert.Equal("父亲|姓名", grid[0, 3] + "|" + grid[1, 3]);
             Assert.True(File.Exists(regFile));
             Assert.Empty(Ui.Closed);
             Ui.Run(() => main.Close());
             Assert.True(main.IsDisposed);
 
-            Ui.Run(() => Ui.Show(new formMain()).Dispose());
+            Db.AddRecord("主表乙" + tag, DateTime.Now.AddYears(-1).ToString("yyyy-M-d"));
+            formMain again = Ui.Show(new formMain());
             Assert.IsType<form1Reg>(Ui.Closed.Single());
+            Assert.Contains("主表乙" + tag, GridNames(Ui.Field<C1FlexGrid>(again, "cfgHMC")));
+            Assert.Equal("共有数据: " + (names.Length + 1) + " 条(不包括已过期花名册用户)", Ui.Field<Label>(again, "label2").Text);
+            Ui.Run(() => again.Dispose());
         }
 
         [Fact]
@@ -264,6 +276,7 @@ namespace solrevel.Tests
                 Assert.Equal(names, Enumerable.Range(grid.Rows.Fixed, GridRecords(grid)).Select(r => grid[r, 12].ToString()).OrderBy(n => n));
                 Assert.Equal("共找到【" + names.Length + "】条数据，其中合计数据 奖励金额:￥" + (120.5m * names.Length).ToString("#.00") + "元", Ui.Field<ToolStripStatusLabel>(form, "tsInfo").Text);
             }
+            Db.Settings(18, false, false);
         }
 
         private static void Pick(Form form, string combo, int value)
@@ -278,15 +291,32 @@ namespace solrevel.Tests
             Ui.Call(form, "tsFind_Click", null, EventArgs.Empty);
         }
 
-        [Fact]
-        public void EachQueryFormFindsTheRecordsOfItsFilter()
+        // the records every query form is run on, put in once
+        private static readonly Lazy<int> QueryVillage = new Lazy<int>(() =>
         {
-            Db.Settings(30, false, false);
             int village = Db.Village("查询村" + Guid.NewGuid().ToString("N").Substring(0, 4));
             Db.AddRecord("查询甲", "2001-2-3", village, 2, 3, "2015-5-5");
             Db.AddRecord("查询乙", "2011-2-3", village, 4, 5, "2020-5-5");
+            return village;
+        });
 
+        private static int QueryRecords()
+        {
+            Db.Settings(30, false, false);
+            return QueryVillage.Value;
+        }
+
+        [Fact]
+        public void QueryByVillageFindsItsRecords()
+        {
+            int village = QueryRecords();
             AssertFound(new formHMC(), f => Pick(f, "tcomcsq", village), "查询乙", "查询甲");
+        }
+
+        [Fact]
+        public void QueryByOccupationFindsTheRecordsOfTheParentsOccupations()
+        {
+            int village = QueryRecords();
             AssertFound(new formZYType(), f =>
             {
                 Pick(f, "tcomcsq", village);
@@ -294,22 +324,46 @@ namespace solrevel.Tests
                 Pick(f, "tscomMather", 2);
                 Ui.Call(f, "tsFind_Click", null, EventArgs.Empty);
             }, "查询甲");
+        }
+
+        [Fact]
+        public void QueryByBirthControlMethodFindsItsRecords()
+        {
+            int village = QueryRecords();
             AssertFound(new formJyWay(), f =>
             {
                 Pick(f, "tcomcsq", village);
                 Pick(f, "tscomjyway", 5);
                 Ui.Call(f, "tsFind_Click", null, EventArgs.Empty);
             }, "查询乙");
+        }
+
+        [Fact]
+        public void QueryByBirthDateFindsTheChildrenBornInThePeriod()
+        {
+            int village = QueryRecords();
             AssertFound(new formCSDatetime(), f =>
             {
                 Pick(f, "tcomcsq", village);
                 Find(f, "2010-1-1", "2012-1-1");
             }, "查询乙");
+        }
+
+        [Fact]
+        public void QueryByIssueDateFindsTheCertificatesIssuedInThePeriod()
+        {
+            int village = QueryRecords();
             AssertFound(new formBZDatetime(), f =>
             {
                 Pick(f, "tcomcsq", village);
                 Find(f, "2015-1-1", "2016-1-1");
             }, "查询甲");
+        }
+
+        [Fact]
+        public void CombinedQueryFindsTheRecordsThatHoldTheText()
+        {
+            int village = QueryRecords();
             AssertFound(new formZHFind(), f =>
             {
                 Pick(f, "tcomcsq", village);

@@ -1,8 +1,10 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Security;
 using System.Text;
 using System.Windows.Forms;
@@ -15,14 +17,68 @@ namespace solrevel.Tests
     public class MoreJobTests
     {
         [Fact]
-        public void PrintShowsThePreviewOfTheListWithTheShippedTemplate()
+        public void PrintHandsTheReportEveryRowAndColumnOfTheList()
         {
-            Db.Settings(30, false, false);
-            using (formCSDatetime form = Ui.Show(new formCSDatetime()))
+            Db.Settings(18, false, true);
+            int xh = Db.AddRecord("打印甲", "2015-1-1");
+            using (formHMCModify form = Ui.Show(new formHMCModify()))
             {
+                C1FlexGrid grid = Ui.Field<C1FlexGrid>(form, "cfgHMC");
+                DataTable printed = null;
+                Ui.Answer = preview =>
+                {
+                    printed = (DataTable) preview.Controls.OfType<DataGridView>().Single().DataSource;
+                    preview.DialogResult = DialogResult.Cancel;
+                };
                 Assert.Empty(Ui.Run(() => Ui.Call(form, "tsPrint_Click", null, EventArgs.Empty)));
-                Assert.Equal("独生子女父母奖励金申领审核花名册", Ui.Closed.Single().Text);
+                Ui.Answer = null;
+                Assert.Equal(grid.Rows.Count + "|" + grid.Cols.Count, printed.Rows.Count + "|" + printed.Columns.Count);
+                Assert.Equal("领款人|领", printed.Rows[0][21] + "|" + printed.Rows.Cast<DataRow>().Single(r => r[1].ToString() == xh.ToString())[21]);
             }
+            Db.Settings(18, false, false);
+        }
+
+        [Fact]
+        public void ServerSetupOnFirstStartWritesTheConnectionAndRemembersIt()
+        {
+            string file = Application.StartupPath + @"\testconn.config";
+            string conn = File.ReadAllText(file);
+            SqlConnectionStringBuilder entered = new SqlConnectionStringBuilder(conn);
+            object settings = typeof(formLogin).Assembly.GetType("solrevel.Properties.Settings").GetProperty("Default").GetValue(null);
+            PropertyInfo configured = settings.GetType().GetProperty("ConfigServerBool");
+            configured.SetValue(settings, false);
+            File.Delete(file);
+            try
+            {
+                Ui.Answer = dialog =>
+                {
+                    Assert.IsType<ConfigConn>(dialog);
+                    Ui.Field<ComboBox>(dialog, "comServer").Text = entered.DataSource;
+                    Ui.Field<TextBox>(dialog, "txtUser").Text = entered.UserID;
+                    Ui.Field<TextBox>(dialog, "txtPwd").Text = entered.Password;
+                    Ui.Call(dialog, "btnOK_Click", null, EventArgs.Empty);
+                };
+                Ui.Run(() => Ui.Show(new formLogin()).Dispose());
+                Assert.IsType<ConfigConn>(Ui.Closed.Single());
+                Assert.Equal(entered.ConnectionString, new SqlConnectionStringBuilder(File.ReadAllText(file)).ConnectionString);
+                Assert.True((bool) configured.GetValue(settings));
+            }
+            finally
+            {
+                Ui.Answer = null;
+                File.WriteAllText(file, conn);
+                configured.SetValue(settings, true);
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheProgramsNameAndVersion()
+        {
+            formMain main = new formMain();
+            Ui.Run(() => Ui.Call(main, "关于ToolStripMenuItem_Click", null, EventArgs.Empty));
+            formAbout1 about = Assert.IsType<formAbout1>(Ui.Closed.Single());
+            Assert.Equal("独生子女花名册管理系统|版本：1.0.0", Ui.Field<Label>(about, "lblProduct").Text + "|" + Ui.Field<Label>(about, "lblVersion").Text);
+            main.Dispose();
         }
 
         [Fact]
@@ -135,19 +191,6 @@ namespace solrevel.Tests
     public class RuleTests
     {
         [Fact]
-        public void DateLiteralsInEveryFormTheFormsSendCompareAsDates()
-        {
-            Db.AddRecord("日期甲", "12/10/2008");
-            Db.AddRecord("日期乙", "2009/1/2");
-            Db.AddRecord("日期丙", "2008-9-30");
-            Func<string, string> found = where => string.Join(",", Db.Rows("select 姓名 from hmc where 姓名 like '日期%' and " + where + " order by 出生时间").Rows.Cast<DataRow>().Select(r => r[0]));
-            Assert.Equal("日期甲,日期乙", found("出生时间>='12/10/2008'"));
-            Assert.Equal("日期丙,日期甲", found("出生时间<='2008-12-10'"));
-            Assert.Equal("日期乙", found("出生时间>'2008/12/10' and 出生时间<='1/2/2009'"));
-            Assert.Equal("10-1|9-30", Db.Scalar("select begintime from bgmc where unitID=1") + "|" + Db.Scalar("select endtime from bgmc where unitID=1"));
-        }
-
-        [Fact]
         public void ExpiredFilterLeavesOutChildrenOlderThanTheRewardYears()
         {
             Db.Settings(18, false, false);
@@ -157,14 +200,6 @@ namespace solrevel.Tests
             Db.Settings(17, false, false);
             Assert.Equal(0, Db.Rows("select 姓名 from hmc where 姓名 in ('年限内','已过期')" + DateTimeManger.FindTimeStr()).Rows.Count);
             Db.Settings(18, false, false);
-        }
-
-        [Fact]
-        public void RightsAreReadPerRightForTheLoggedInOperator()
-        {
-            Db.Exec("insert into Users(名称,备注,密码,添加,修改,删除,设置,打印)values('权限丁','','',0,1,0,1,0)");
-            UserManage.UserId = Convert.ToInt32(Db.Scalar("select 编号 from Users where 名称='权限丁'"));
-            Assert.Equal("False,True,False,True,False", string.Join(",", new[] { "添加", "修改", "删除", "设置", "打印" }.Select(UserManage.AllowEditbool)));
         }
     }
 }

@@ -42,10 +42,6 @@ namespace solrevel
                 rp.MrtStr = Path.Combine(Application.StartupPath, "Report", "报表3.mrt");
                 DataTable dt = new DataTable();
                 int vvcount = grid.Cols.Count;
-                if (DateTimeManger.ShowUserAndDate().Trim().Length > 0)
-                {
-                    vvcount = vvcount - 2;
-                }
                 for (int i = 0; i < vvcount; i++)
                 {
                     dt.Columns.Add(grid.Cols[i].Name, typeof(string));

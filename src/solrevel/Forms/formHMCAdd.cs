@@ -6,10 +6,48 @@ namespace solrevel
 {
     public class formHMCAdd : Form
     {
-        private Label label1, label2, label3, label4, label5, label6, label7, label8, label9, label10, label11, label12, label13, label14, label15, label16, label17, label18, label19, label20;
-        private ComboBox comCSD, comFZY, comMZY, comJYCS, comSex;
-        private TextBox txtFName, txtFAddr, txtMName, txtMAddr, txtTel, txtJHSJ, txtName, txtCSSJ, txtFZSJ, txtZH, txtJLYF, txtJLJE, txtZHMC, txtZHBH, txtLKR;
-        private Button btnSave, btnExit;
+        private Label label1;
+        private Label label2;
+        private Label label3;
+        private Label label4;
+        private Label label5;
+        private Label label6;
+        private Label label7;
+        private Label label8;
+        private Label label9;
+        private Label label10;
+        private Label label11;
+        private Label label12;
+        private Label label13;
+        private Label label14;
+        private Label label15;
+        private Label label16;
+        private Label label17;
+        private Label label18;
+        private Label label19;
+        private Label label20;
+        private ComboBox comCSD;
+        private ComboBox comFZY;
+        private ComboBox comMZY;
+        private ComboBox comJYCS;
+        private ComboBox comSex;
+        private TextBox txtFName;
+        private TextBox txtFAddr;
+        private TextBox txtMName;
+        private TextBox txtMAddr;
+        private TextBox txtTel;
+        private TextBox txtJHSJ;
+        private TextBox txtName;
+        private TextBox txtCSSJ;
+        private TextBox txtFZSJ;
+        private TextBox txtZH;
+        private TextBox txtJLYF;
+        private TextBox txtJLJE;
+        private TextBox txtZHMC;
+        private TextBox txtZHBH;
+        private TextBox txtLKR;
+        private Button btnSave;
+        private Button btnExit;
 
         public formHMCAdd()
         {
