@@ -459,7 +459,7 @@ namespace solrevel
 			this.cfgHMC.Location = new System.Drawing.Point(0, 30);
 			this.cfgHMC.Name = "cfgHMC";
 			this.cfgHMC.SelectionMode = C1.Win.C1FlexGrid.SelectionModeEnum.Row;
-			this.cfgHMC.Size = new System.Drawing.Size(785, 425);
+			this.cfgHMC.Size = new System.Drawing.Size(900, 425);
 			this.cfgHMC.Styles = new C1.Win.C1FlexGrid.CellStyleCollection(resources.GetString("cfgHMC.Styles"));
 			this.cfgHMC.TabIndex = 1;
 			// 
@@ -485,7 +485,7 @@ namespace solrevel
 																						this.tsExit});
 			this.toolStrip1.Location = new System.Drawing.Point(0, 0);
 			this.toolStrip1.Name = "toolStrip1";
-			this.toolStrip1.Size = new System.Drawing.Size(785, 30);
+			this.toolStrip1.Size = new System.Drawing.Size(900, 30);
 			this.toolStrip1.TabIndex = 2;
 			this.toolStrip1.Text = "toolStrip1";
 			// 
@@ -604,7 +604,7 @@ namespace solrevel
 																						  this.tsInfo});
 			this.statusStrip1.Location = new System.Drawing.Point(0, 455);
 			this.statusStrip1.Name = "statusStrip1";
-			this.statusStrip1.Size = new System.Drawing.Size(785, 22);
+			this.statusStrip1.Size = new System.Drawing.Size(900, 22);
 			this.statusStrip1.TabIndex = 3;
 			this.statusStrip1.Text = "statusStrip1";
 			// 
@@ -623,7 +623,7 @@ namespace solrevel
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6, 12);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(785, 477);
+			this.ClientSize = new System.Drawing.Size(900, 477);
 			this.Controls.Add(this.cfgHMC);
 			this.Controls.Add(this.statusStrip1);
 			this.Controls.Add(this.toolStrip1);

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
@@ -600,7 +602,30 @@ namespace C1.Win.C1FlexGrid
     sealed class GridView : DataGridView
     {
         readonly C1FlexGrid owner;
-        internal GridView(C1FlexGrid g) { owner = g; }
+        static readonly FieldInfo firstCol = typeof(DataGridView).GetField("first_col_index", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        internal GridView(C1FlexGrid g)
+        {
+            owner = g;
+            HorizontalScrollBar.Scroll += (s, e) => Invalidate();
+        }
+
+        // Mono paints from a whole column that it maps from the scroll value counting hidden columns, and stops
+        // before the last ones fit: take the visible column at the scroll value, or at the end the first one from which the rest fit
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (firstCol != null && HorizontalScrollBar.Visible)
+            {
+                var shown = Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+                ScrollBar bar = HorizontalScrollBar;
+                int room = ClientSize.Width - 2 - (VerticalScrollBar.Visible ? VerticalScrollBar.Width : 0), tail = shown.Count, first = 0, left = 0;
+                while (tail > 0 && room >= shown[tail - 1].Width) room -= shown[--tail].Width;
+                while (first < tail && left + shown[first].Width <= bar.Value) left += shown[first++].Width;
+                if (bar.Value + bar.LargeChange > bar.Maximum) first = tail;
+                if (first < shown.Count) firstCol.SetValue(this, shown[first].DisplayIndex);
+            }
+            base.OnPaint(e);
+        }
 
         // Mono moves the current cell to the first cell when the handle is made or the binding context changes
         protected override void OnHandleCreated(EventArgs e) { owner.Quiet(() => base.OnHandleCreated(e)); }
