@@ -235,6 +235,20 @@ namespace solrevel.Tests
             return form;
         }
 
+        // Shows the form, runs the body, and disposes the form on the UI thread (Mono's controls are not thread-safe)
+        public static void With<T>(T form, Action<T> body) where T : Form
+        {
+            Show(form);
+            try
+            {
+                body(form);
+            }
+            finally
+            {
+                marshal.Invoke(new Action(form.Dispose));
+            }
+        }
+
         public static T Field<T>(object target, string name)
         {
             return (T) target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);

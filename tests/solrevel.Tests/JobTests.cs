@@ -20,7 +20,7 @@ namespace solrevel.Tests
         private static void LoginAs(string name, string pwd)
         {
             UserManage.UserName = null;
-            using (formLogin login = Ui.Show(new formLogin()))
+            Ui.With(new formLogin(), login =>
             {
                 Ui.Run(() =>
                 {
@@ -28,7 +28,7 @@ namespace solrevel.Tests
                     Ui.Field<TextBox>(login, "txtPassWord").Text = pwd;
                     Ui.Call(login, "button1_Click", null, EventArgs.Empty);
                 });
-            }
+            });
         }
 
         private static int Operator(string name, string pwd, int rights)
@@ -120,9 +120,8 @@ namespace solrevel.Tests
             foreach (string table in new[] { "CSD", "ZE", "jycs" })
             {
                 string name = "新" + table;
-                using (formBaseInfo form = new formBaseInfo { tbName = table })
+                Ui.With(new formBaseInfo { tbName = table }, form =>
                 {
-                    Ui.Show(form);
                     DataGridView list = Ui.Field<DataGridView>(form, "dgvInfo");
                     Ui.Run(() =>
                     {
@@ -143,7 +142,7 @@ namespace solrevel.Tests
                         Ui.Call(form, "btnDelete_Click", null, EventArgs.Empty);
                     });
                     Assert.Equal("0", Db.Scalar("select count(*) from " + table + " where 名称='" + name + "'"));
-                }
+                });
             }
         }
 
@@ -151,9 +150,8 @@ namespace solrevel.Tests
         public void OperatorsAreAddedWithAPasswordAndNoRights()
         {
             Db.Exec("delete from Users where 名称='新操作员'");
-            using (formBaseInfo form = new formBaseInfo { tbName = "Users" })
+            Ui.With(new formBaseInfo { tbName = "Users" }, form =>
             {
-                Ui.Show(form);
                 Assert.DoesNotContain(Ui.Field<DataGridView>(form, "dgvInfo").Rows.Cast<DataGridViewRow>(), r => "admin".Equals(r.Cells[1].Value));
                 Ui.Run(() =>
                 {
@@ -161,7 +159,7 @@ namespace solrevel.Tests
                     Ui.Field<TextBox>(form, "txtPwd").Text = "abc";
                     Ui.Call(form, "btnAdd_Click", null, EventArgs.Empty);
                 });
-            }
+            });
             DataTable user = Db.Rows("select 密码,添加,修改,删除,设置,打印 from Users where 名称='新操作员'");
             Assert.Equal(Encrypt("abc") + "|False|False|False|False|False", string.Join("|", user.Rows[0].ItemArray));
         }
@@ -175,7 +173,7 @@ namespace solrevel.Tests
             formMain main = new formMain();
             Assert.Contains("不能新增数据，请与管理员联系", Ui.Run(() => Ui.Call(main, "HMCAdd")));
 
-            using (formQianxian form = Ui.Show(new formQianxian()))
+            Ui.With(new formQianxian(), form =>
             {
                 C1FlexGrid grid = Ui.Field<C1FlexGrid>(form, "cfgHMC");
                 int row = Enumerable.Range(grid.Rows.Fixed, GridRecords(grid)).Single(r => grid[r, 1].ToString() == id.ToString());
@@ -186,13 +184,13 @@ namespace solrevel.Tests
                     Ui.Field<CheckBox>(form, "chkPrint").Checked = true;
                     Ui.Call(form, "btnOK_Click", null, EventArgs.Empty);
                 });
-            }
+            });
             Assert.True(UserManage.AllowEditbool("添加"));
             Assert.True(UserManage.AllowEditbool("打印"));
             Assert.False(UserManage.AllowEditbool("删除"));
             Assert.Empty(Ui.Run(() => Ui.Call(main, "HMCAdd")));
             Assert.IsType<formHMCAdd>(Ui.Closed.Single());
-            main.Dispose();
+            Ui.Run(() => main.Dispose());
         }
 
         [Fact]
@@ -202,13 +200,13 @@ namespace solrevel.Tests
             LoginAs("操作员丙", "old");
             Func<string, string, string, System.Collections.Generic.List<string>> change = (oldPwd, newPwd, again) => Ui.Run(() =>
             {
-                using (formChangPwd form = Ui.Show(new formChangPwd()))
+                Ui.With(new formChangPwd(), form =>
                 {
                     Ui.Field<TextBox>(form, "txtOldPwd").Text = oldPwd;
                     Ui.Field<TextBox>(form, "txtNewPwd").Text = newPwd;
                     Ui.Field<TextBox>(form, "txtNewPwd2").Text = again;
                     Ui.Call(form, "btnOK_Click", null, EventArgs.Empty);
-                }
+                });
             });
             Assert.Contains("原密码错误！", change("bad", "new", "new"));
             Assert.Contains("两次输入的新密码不一致！", change("old", "new", "other"));
@@ -223,7 +221,7 @@ namespace solrevel.Tests
             LoginAs("admin", "admin");
             Action<string, string> fill = (name, born) =>
             {
-                using (formHMCAdd form = Ui.Show(new formHMCAdd()))
+                Ui.With(new formHMCAdd(), form =>
                 {
                     Ui.Field<TextBox>(form, "txtFName").Text = "张父";
                     Ui.Field<TextBox>(form, "txtMName").Text = "李母";
@@ -235,7 +233,7 @@ namespace solrevel.Tests
                     Ui.Field<TextBox>(form, "txtJLYF").Text = "12";
                     Ui.Field<TextBox>(form, "txtJLJE").Text = "120.50";
                     Ui.Call(form, "btnSave_Click", null, EventArgs.Empty);
-                }
+                });
             };
             Assert.Contains("姓名不能为空，请重新输入！", Ui.Run(() => fill("", "2010-6-1")));
             Assert.Contains("输入日期格式错误，请重新输入！", Ui.Run(() => fill("新增甲", "2010-13-45")));
@@ -251,7 +249,7 @@ namespace solrevel.Tests
             Db.Settings(18, false, false);
             LoginAs("admin", "admin");
             int xh = Db.AddRecord("修改甲", "2015-1-1");
-            using (formHMCModify form = Ui.Show(new formHMCModify()))
+            Ui.With(new formHMCModify(), form =>
             {
                 C1FlexGrid grid = Ui.Field<C1FlexGrid>(form, "cfgHMC");
                 int row = Enumerable.Range(grid.Rows.Fixed, GridRecords(grid)).Single(r => grid[r, 1].ToString() == xh.ToString());
@@ -263,19 +261,18 @@ namespace solrevel.Tests
                     Ui.Call(form, "tsDelete_Click", null, EventArgs.Empty);
                 });
                 Assert.Equal("0", Db.Scalar("select count(*) from hmc where 序号=" + xh));
-            }
+            });
         }
 
         private static void AssertFound(Form form, Action<Form> filter, params string[] names)
         {
-            using (form)
+            Ui.With(form, f =>
             {
-                Ui.Show(form);
-                Ui.Run(() => filter(form));
-                C1FlexGrid grid = Ui.Field<C1FlexGrid>(form, "cfgHMC");
+                Ui.Run(() => filter(f));
+                C1FlexGrid grid = Ui.Field<C1FlexGrid>(f, "cfgHMC");
                 Assert.Equal(names, Enumerable.Range(grid.Rows.Fixed, GridRecords(grid)).Select(r => grid[r, 12].ToString()).OrderBy(n => n));
-                Assert.Equal("共找到【" + names.Length + "】条数据，其中合计数据 奖励金额:￥" + (120.5m * names.Length).ToString("#.00") + "元", Ui.Field<ToolStripStatusLabel>(form, "tsInfo").Text);
-            }
+                Assert.Equal("共找到【" + names.Length + "】条数据，其中合计数据 奖励金额:￥" + (120.5m * names.Length).ToString("#.00") + "元", Ui.Field<ToolStripStatusLabel>(f, "tsInfo").Text);
+            });
             Db.Settings(18, false, false);
         }
 

@@ -21,7 +21,7 @@ namespace solrevel.Tests
         {
             Db.Settings(18, false, true);
             int xh = Db.AddRecord("打印甲", "2015-1-1");
-            using (formHMCModify form = Ui.Show(new formHMCModify()))
+            Ui.With(new formHMCModify(), form =>
             {
                 C1FlexGrid grid = Ui.Field<C1FlexGrid>(form, "cfgHMC");
                 DataTable printed = null;
@@ -34,7 +34,7 @@ namespace solrevel.Tests
                 Ui.Answer = null;
                 Assert.Equal(grid.Rows.Count + "|" + grid.Cols.Count, printed.Rows.Count + "|" + printed.Columns.Count);
                 Assert.Equal("领款人|领", printed.Rows[0][21] + "|" + printed.Rows.Cast<DataRow>().Single(r => r[1].ToString() == xh.ToString())[21]);
-            }
+            });
             Db.Settings(18, false, false);
         }
 
@@ -78,7 +78,7 @@ namespace solrevel.Tests
             Ui.Run(() => Ui.Call(main, "关于ToolStripMenuItem_Click", null, EventArgs.Empty));
             formAbout1 about = Assert.IsType<formAbout1>(Ui.Closed.Single());
             Assert.Equal("独生子女花名册管理系统|版本：1.0.0", Ui.Field<Label>(about, "lblProduct").Text + "|" + Ui.Field<Label>(about, "lblVersion").Text);
-            main.Dispose();
+            Ui.Run(() => main.Dispose());
         }
 
         [Fact]
@@ -89,7 +89,7 @@ namespace solrevel.Tests
             Db.AddRecord(old, DateTime.Now.AddYears(-19).ToString("yyyy-M-d"));
             Func<int> listed = () => Db.Rows("select 序号 from hmc where 姓名='" + old + "'" + DateTimeManger.FindTimeStr()).Rows.Count;
             Assert.Equal(0, listed());
-            using (formSetup form = Ui.Show(new formSetup()))
+            Ui.With(new formSetup(), form =>
             {
                 Assert.Equal("某某单位", Ui.Field<TextBox>(form, "txtUnitName").Text);
                 Ui.Field<TextBox>(form, "txtYear").Text = "十八";
@@ -101,16 +101,16 @@ namespace solrevel.Tests
                     Ui.Field<CheckBox>(form, "chkShowUser").Checked = true;
                     Ui.Call(form, "btnSave_Click", null, EventArgs.Empty);
                 });
-            }
+            });
             Assert.Equal("新单位", new DataEdit().getUnitName());
             Assert.Equal(1, listed());
             Assert.Equal(",hmc.操作员,hmc.录入日期", DateTimeManger.ShowUserAndDate());
-            using (formCSDatetime form = Ui.Show(new formCSDatetime()))
+            Ui.With(new formCSDatetime(), form =>
             {
                 C1FlexGrid grid = Ui.Field<C1FlexGrid>(form, "cfgHMC");
                 Assert.Equal(24, grid.Cols.Count);
                 Assert.Equal("操作员|录入日期", grid[0, 22] + "|" + grid[1, 23]);
-            }
+            });
             Db.Exec("update bgmc set allowguoqi=1 where unitID=1");
             Assert.Equal("", DateTimeManger.FindTimeStr());
             Db.Settings(18, false, false);
@@ -121,12 +121,12 @@ namespace solrevel.Tests
         {
             SoftReg reg = new SoftReg { RegFileName = "zaltaren" };
             reg.WriteRegInfo(reg.GetHardId(), "");
-            using (form1Reg form = Ui.Show(new form1Reg()))
+            Ui.With(new form1Reg(), form =>
             {
                 Assert.Equal(reg.GetHardNumberId(), Ui.Field<TextBox>(form, "txtHardId").Text);
                 Ui.Field<TextBox>(form, "txtRegCode").Text = "1234-5678-9ABC";
                 Assert.Contains("注册码错误，请与开发商联系！", Ui.Run(() => Ui.Call(form, "btnReg_Click", null, EventArgs.Empty)));
-            }
+            });
             Assert.False(reg.RegOKBool());
             Assert.Equal(reg.GetHardNumberId(), reg.ReadHardNumberId());
         }
@@ -142,12 +142,12 @@ namespace solrevel.Tests
                 "2,1,钱父,某镇,1,孙母,某镇,1,138,2001-1-1,1,导入乙,女,2012-7-8,2013-1-1,Z02,6,60,钱父,6223,钱父",
             });
             LoginAsAdmin();
-            using (formInputExcel form = Ui.Show(new formInputExcel()))
+            Ui.With(new formInputExcel(), form =>
             {
                 Ui.Run(() => Ui.Call(form, "readExcel1", file));
                 Assert.Equal(4, Ui.Field<C1FlexGrid>(form, "cfgHMC").Rows.Count);
                 Assert.Contains("导入数据成功！", Ui.Run(() => Ui.Call(form, "tsInput_Click", null, EventArgs.Empty)));
-            }
+            });
             DataTable rows = Db.Rows("select 父亲职业,出生时间,奖励金额,操作员 from hmc where 姓名='导入甲'");
             Assert.Equal("2|2010-05-06|120.00|admin", rows.Rows[0][0] + "|" + ((DateTime) rows.Rows[0][1]).ToString("yyyy-MM-dd") + "|" + rows.Rows[0][2] + "|" + rows.Rows[0][3]);
             Assert.Equal("1", Db.Scalar("select count(*) from hmc where 姓名='导入乙'"));
