@@ -16,6 +16,9 @@ namespace solrevel.Tests
     // Starts the stand-in server on a port and data folder of the tests' own, and points the program at it.
     public class ServerFixture : IDisposable
     {
+        // the program's Properties.Settings.Default and its ConfigServerBool (the settings class is internal)
+        public static readonly object ProgramSettings = typeof(formLogin).Assembly.GetType("solrevel.Properties.Settings").GetProperty("Default").GetValue(null);
+        public static readonly PropertyInfo ConfigServerBool = ProgramSettings.GetType().GetProperty("ConfigServerBool");
         private readonly Process server;
         private readonly string data = Path.Combine(Path.GetTempPath(), "solrevel-tests-" + Guid.NewGuid().ToString("N"));
 
@@ -39,8 +42,7 @@ namespace solrevel.Tests
                 "Data Source=127.0.0.1," + port + ";Initial Catalog=solrevel;User ID=sa;Password=solrevel");
             Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Report"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report", "报表3.mrt"), Path.Combine(Application.StartupPath, "Report", "报表3.mrt"), true);
-            object settings = typeof(formLogin).Assembly.GetType("solrevel.Properties.Settings").GetProperty("Default").GetValue(null);
-            settings.GetType().GetProperty("ConfigServerBool").SetValue(settings, true);
+            ConfigServerBool.SetValue(ProgramSettings, true);
             Ui.Start();
             Ui.Run(() => { using (Form login = new formLogin()) { login.Show(); } });
         }

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using System.Security;
 using System.Text;
 using System.Windows.Forms;
@@ -44,9 +43,7 @@ namespace solrevel.Tests
             string file = Application.StartupPath + @"\testconn.config";
             string conn = File.ReadAllText(file);
             SqlConnectionStringBuilder entered = new SqlConnectionStringBuilder(conn);
-            object settings = typeof(formLogin).Assembly.GetType("solrevel.Properties.Settings").GetProperty("Default").GetValue(null);
-            PropertyInfo configured = settings.GetType().GetProperty("ConfigServerBool");
-            configured.SetValue(settings, false);
+            ServerFixture.ConfigServerBool.SetValue(ServerFixture.ProgramSettings, false);
             File.Delete(file);
             try
             {
@@ -61,13 +58,13 @@ namespace solrevel.Tests
                 Ui.Run(() => Ui.Show(new formLogin()).Dispose());
                 Assert.IsType<ConfigConn>(Ui.Closed.Single());
                 Assert.Equal(entered.ConnectionString, new SqlConnectionStringBuilder(File.ReadAllText(file)).ConnectionString);
-                Assert.True((bool) configured.GetValue(settings));
+                Assert.True((bool) ServerFixture.ConfigServerBool.GetValue(ServerFixture.ProgramSettings));
             }
             finally
             {
                 Ui.Answer = null;
                 File.WriteAllText(file, conn);
-                configured.SetValue(settings, true);
+                ServerFixture.ConfigServerBool.SetValue(ServerFixture.ProgramSettings, true);
             }
         }
 
