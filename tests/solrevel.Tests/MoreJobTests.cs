@@ -16,11 +16,19 @@ namespace solrevel.Tests
     public class MoreJobTests
     {
         [Fact]
-        public void PrintHandsTheReportEveryRowAndColumnOfTheList()
+        public void PrintHandsTheReportEveryRowAndTheColumnsUpToTheRecipient()
         {
             Db.Settings(18, false, true);
             int xh = Db.AddRecord("打印甲", "2015-1-1");
-            Ui.With(new formHMCModify(), form =>
+            // 花名册修改's grid ends at 领款人; a query window's grid also holds 操作员 and 录入日期, which are left out
+            Print(new formHMCModify(), xh);
+            Print(new formHMC(), xh);
+            Db.Settings(18, false, false);
+        }
+
+        private static void Print(Form window, int xh)
+        {
+            Ui.With(window, form =>
             {
                 C1FlexGrid grid = Ui.Field<C1FlexGrid>(form, "cfgHMC");
                 DataTable printed = null;
@@ -31,10 +39,9 @@ namespace solrevel.Tests
                 };
                 Assert.Empty(Ui.Run(() => Ui.Call(form, "tsPrint_Click", null, EventArgs.Empty)));
                 Ui.Answer = null;
-                Assert.Equal(grid.Rows.Count + "|" + grid.Cols.Count, printed.Rows.Count + "|" + printed.Columns.Count);
+                Assert.Equal(grid.Rows.Count + "|22", printed.Rows.Count + "|" + printed.Columns.Count);
                 Assert.Equal("领款人|领", printed.Rows[0][21] + "|" + printed.Rows.Cast<DataRow>().Single(r => r[1].ToString() == xh.ToString())[21]);
             });
-            Db.Settings(18, false, false);
         }
 
         [Fact]

@@ -42,6 +42,10 @@ namespace solrevel
                 rp.MrtStr = Path.Combine(Application.StartupPath, "Report", "报表3.mrt");
                 DataTable dt = new DataTable();
                 int vvcount = grid.Cols.Count;
+                if (DateTimeManger.ShowUserAndDate().Trim().Length > 0 && grid.Cols[vvcount - 1].Name == "录入日期")
+                {
+                    vvcount = vvcount - 2;
+                }
                 for (int i = 0; i < vvcount; i++)
                 {
                     dt.Columns.Add(grid.Cols[i].Name, typeof(string));
