@@ -42,7 +42,7 @@ namespace solrevel
                 rp.MrtStr = Path.Combine(Application.StartupPath, "Report", "报表3.mrt");
                 DataTable dt = new DataTable();
                 int vvcount = grid.Cols.Count;
-                if (DateTimeManger.ShowUserAndDate().Trim().Length > 0 && grid.Cols[vvcount - 1].Name == "录入日期")
+                if (grid.Cols[vvcount - 1].Name == "录入日期" && DateTimeManger.ShowUserAndDate().Trim().Length > 0)
                 {
                     vvcount = vvcount - 2;
                 }
