@@ -277,7 +277,7 @@ namespace solrevel
 			string findstr="";
 			if(tcomcsq.ComboBox.Text.Trim().Length>0)
 			{
-				csq=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue.ToString());
+				csq=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue);
 			}
 			if(tsBeginTime.Text.Trim().Length>0)
 			{
@@ -333,7 +333,7 @@ namespace solrevel
 			string findstr="";
 			if(tcomcsq.ComboBox.Text.Trim().Length>0)
 			{
-				csq=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue.ToString());
+				csq=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue);
 			}
 			if(tsBeginTime.Text.Trim().Length>0)
 			{

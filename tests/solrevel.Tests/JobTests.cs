@@ -249,18 +249,22 @@ namespace solrevel.Tests
             Db.Settings(18, false, false);
             LoginAs("admin", "admin");
             int xh = Db.AddRecord("修改甲", "2015-1-1");
+            int other = Db.AddRecord("修改乙", "2015-1-1");
             Ui.With(new formHMCModify(), form =>
             {
                 C1FlexGrid grid = Ui.Field<C1FlexGrid>(form, "cfgHMC");
-                int row = Enumerable.Range(grid.Rows.Fixed, GridRecords(grid)).Single(r => grid[r, 1].ToString() == xh.ToString());
-                Ui.Run(() => grid[row, 3] = "改父名");
+                Func<int, int> row = id => Enumerable.Range(grid.Rows.Fixed, GridRecords(grid)).Single(r => grid[r, 1].ToString() == id.ToString());
+                Ui.Run(() => grid[row(xh), 3] = "改父名");
                 Assert.Equal("改父名", Db.Scalar("select 父亲姓名 from hmc where 序号=" + xh));
                 Ui.Run(() =>
                 {
-                    SelectRow(grid, row);
+                    SelectRow(grid, row(xh));
                     Ui.Call(form, "tsDelete_Click", null, EventArgs.Empty);
                 });
                 Assert.Equal("0", Db.Scalar("select count(*) from hmc where 序号=" + xh));
+                // the grid keeps the focus after the delete: later edits are still saved
+                Ui.Run(() => grid[row(other), 3] = "删后改");
+                Assert.Equal("删后改", Db.Scalar("select 父亲姓名 from hmc where 序号=" + other));
             });
         }
 
@@ -279,6 +283,14 @@ namespace solrevel.Tests
         private static void Pick(Form form, string combo, int value)
         {
             Ui.Field<ToolStripComboBox>(form, combo).ComboBox.SelectedValue = value;
+        }
+
+        // as a user types a name that is not in the list: no item is selected
+        private static void Type(Form form, string combo, string text)
+        {
+            ComboBox box = Ui.Field<ToolStripComboBox>(form, combo).ComboBox;
+            box.SelectedIndex = -1;
+            box.Text = text;
         }
 
         private static void Find(Form form, string from, string to)
@@ -321,6 +333,14 @@ namespace solrevel.Tests
                 Pick(f, "tscomMather", 2);
                 Ui.Call(f, "tsFind_Click", null, EventArgs.Empty);
             }, "查询甲");
+            // a typed name that is in no list leaves that box out of the search, as an empty box does
+            AssertFound(new formZYType(), f =>
+            {
+                Pick(f, "tcomcsq", village);
+                Type(f, "tscomFather", "无此职业");
+                Pick(f, "tscomMather", 4);
+                Ui.Call(f, "tsFind_Click", null, EventArgs.Empty);
+            }, "查询乙");
         }
 
         [Fact]
@@ -333,6 +353,13 @@ namespace solrevel.Tests
                 Pick(f, "tscomjyway", 5);
                 Ui.Call(f, "tsFind_Click", null, EventArgs.Empty);
             }, "查询乙");
+            QueryRecords();
+            AssertFound(new formJyWay(), f =>
+            {
+                Pick(f, "tcomcsq", village);
+                Type(f, "tscomjyway", "无此措施");
+                Ui.Call(f, "tsFind_Click", null, EventArgs.Empty);
+            }, "查询乙", "查询甲");
         }
 
         [Fact]
@@ -344,6 +371,11 @@ namespace solrevel.Tests
                 Pick(f, "tcomcsq", village);
                 Find(f, "2010-1-1", "2012-1-1");
             }, "查询乙");
+            AssertFound(new formCSDatetime(), f =>
+            {
+                Type(f, "tcomcsq", "无此村");
+                Find(f, "2011-2-3", "2011-2-3");
+            }, "查询乙");
         }
 
         [Fact]
@@ -354,6 +386,12 @@ namespace solrevel.Tests
             {
                 Pick(f, "tcomcsq", village);
                 Find(f, "2015-1-1", "2016-1-1");
+            }, "查询甲");
+            QueryRecords();
+            AssertFound(new formBZDatetime(), f =>
+            {
+                Type(f, "tcomcsq", "无此村");
+                Find(f, "2015-5-5", "2015-5-5");
             }, "查询甲");
         }
 

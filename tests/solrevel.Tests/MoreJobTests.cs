@@ -155,6 +155,22 @@ namespace solrevel.Tests
             DataTable rows = Db.Rows("select 父亲职业,出生时间,奖励金额,操作员 from hmc where 姓名='导入甲'");
             Assert.Equal("2|2010-05-06|120.00|admin", rows.Rows[0][0] + "|" + ((DateTime) rows.Rows[0][1]).ToString("yyyy-MM-dd") + "|" + rows.Rows[0][2] + "|" + rows.Rows[0][3]);
             Assert.Equal("1", Db.Scalar("select count(*) from hmc where 姓名='导入乙'"));
+
+            // a sheet with a row whose unit, reward month or amount is not a number imports nothing and reports no success
+            foreach (int col in new[] { 1, 16, 17 })
+            {
+                string[] bad = "3,1,李父,某镇,1,周母,某镇,1,137,2002-1-1,1,导入坏,男,2014-1-1,2015-1-1,Z03,12,120,李父,6224,李父".Split(',');
+                bad[col] = col == 16 ? "" : "x";
+                File.Delete(file);
+                WriteXlsx(file, new[] { "序号,村社区单位,父亲姓名,父亲户籍地,父亲职业,母亲姓名,母亲户籍地,母亲职业,联系电话,结婚时间,节育措施,姓名,性别,出生时间,发证时间,证号,奖励月份,奖励金额,账户名称,账户编号,领款人",
+                    "1,1,吴父,某镇,1,郑母,某镇,1,136,2003-1-1,1,导入好,女,2015-1-1,2016-1-1,Z04,12,120,吴父,6225,吴父", string.Join(",", bad) });
+                Ui.With(new formInputExcel(), form =>
+                {
+                    Ui.Run(() => Ui.Call(form, "readExcel1", file));
+                    Assert.DoesNotContain("导入数据成功！", Assert.Single(Ui.Run(() => Ui.Call(form, "tsInput_Click", null, EventArgs.Empty))));
+                });
+                Assert.Equal("0", Db.Scalar("select count(*) from hmc where 姓名 in ('导入好','导入坏')"));
+            }
         }
 
         private static void LoginAsAdmin()

@@ -170,8 +170,14 @@ namespace solrevel
 			oleDBConn.Open();
 			OleDbDataAdapter oleda=new OleDbDataAdapter(strSql,oleDBConn);
 			DataSet ds=new DataSet();
-			oleda.Fill(ds,"[Sheet1$]");	
-			oleDBConn.Close();			
+			try
+			{
+				oleda.Fill(ds,"[Sheet1$]");	
+			}
+			finally
+			{
+				oleDBConn.Close();
+			}
 			this.cfgHMC.DataMember="[Sheet1$]";
 			this.cfgHMC.DataSource=ds;			
 			cfgHMC.Styles.Normal.WordWrap=true;
@@ -301,18 +307,29 @@ namespace solrevel
 			string 账户编号="";
 			string 领款人="";
 
+			//各行数据都无误之后再保存，避免只导入一部分
+			DataEdit SaveDate=new DataEdit();
+			System.Collections.ArrayList sqls=new System.Collections.ArrayList();
 			for(int kkk=0;kkk<cfgHMC.Rows.Count-2;kkk++)
 			{
-				村社区单位=Convert.ToInt32(cfgHMC[kkk+2,2].ToString());
-				父亲姓名=cfgHMC[kkk+2,3].ToString();
-				父亲户籍地=cfgHMC[kkk+2,4].ToString();
-				父亲职业=Convert.ToInt32(cfgHMC[kkk+2,5].ToString());
-				母亲姓名=cfgHMC[kkk+2,6].ToString();
-				母亲户籍地=cfgHMC[kkk+2,7].ToString();
-				母亲职业=Convert.ToInt32(cfgHMC[kkk+2,8].ToString());
-				联系电话=cfgHMC[kkk+2,9].ToString();
-				结婚时间=cfgHMC[kkk+2,10].ToString();
-				节育措施=Convert.ToInt32(cfgHMC[kkk+2,11].ToString());
+				try
+				{
+					村社区单位=Convert.ToInt32(cfgHMC[kkk+2,2].ToString());
+					父亲姓名=cfgHMC[kkk+2,3].ToString();
+					父亲户籍地=cfgHMC[kkk+2,4].ToString();
+					父亲职业=Convert.ToInt32(cfgHMC[kkk+2,5].ToString());
+					母亲姓名=cfgHMC[kkk+2,6].ToString();
+					母亲户籍地=cfgHMC[kkk+2,7].ToString();
+					母亲职业=Convert.ToInt32(cfgHMC[kkk+2,8].ToString());
+					联系电话=cfgHMC[kkk+2,9].ToString();
+					结婚时间=cfgHMC[kkk+2,10].ToString();
+					节育措施=Convert.ToInt32(cfgHMC[kkk+2,11].ToString());
+				}
+				catch(Exception ex)
+				{
+					MessageBox.Show(ex.ToString());
+					return;
+				}
 				姓名=cfgHMC[kkk+2,12].ToString();
 				性别=cfgHMC[kkk+2,13].ToString();
 				出生时间=cfgHMC[kkk+2,14].ToString();
@@ -325,6 +342,7 @@ namespace solrevel
 				catch(Exception ex)
 				{
 					MessageBox.Show(ex.ToString());
+					return;
 				}
 				try
 				{
@@ -333,13 +351,13 @@ namespace solrevel
 				catch(Exception ex)
 				{
 					MessageBox.Show(ex.ToString());
+					return;
 				}
 				账户名称=cfgHMC[kkk+2,19].ToString();
 				账户编号=cfgHMC[kkk+2,20].ToString();
 				领款人=cfgHMC[kkk+2,21].ToString();
 				
 				
-				DataEdit SaveDate=new DataEdit();
 				string sqlstr="";
 				sqlstr="insert into hmc(村社区单位,父亲姓名,父亲户籍地,父亲职业,母亲姓名,母亲户籍地,母亲职业,";
 				sqlstr=sqlstr+"联系电话,结婚时间,节育措施,姓名,性别,出生时间,发证时间,证号,";
@@ -368,8 +386,15 @@ namespace solrevel
 				sqlstr=sqlstr+SqlText(UserManage.UserName)+"','";
 				sqlstr=sqlstr+System.DateTime.Now.ToShortDateString()+"')";
 			
-				SaveDate.EditData(sqlstr,true);
+				sqls.Add(sqlstr);
 				
+			}
+			foreach(string sqlstr in sqls)
+			{
+				if(!SaveDate.EditData(sqlstr,true))
+				{
+					return;
+				}
 			}
 			MessageBox.Show("导入数据成功！",
 				"提示",MessageBoxButtons.OK,MessageBoxIcon.Information);

@@ -290,15 +290,15 @@ namespace solrevel
 			string findstr="";
 			if (tcomcsq.ComboBox.Text.Trim().Length>0)
 			{
-				id=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue.ToString());
+				id=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue);
 			}
 			if (tscomFather.ComboBox.Text.Trim().Length>0)
 			{
-				ze1=Convert.ToInt16(tscomFather.ComboBox.SelectedValue.ToString());
+				ze1=Convert.ToInt16(tscomFather.ComboBox.SelectedValue);
 			}
 			if (tscomMather.ComboBox.Text.Trim().Length>0)
 			{
-				ze2=Convert.ToInt16(tscomMather.ComboBox.SelectedValue.ToString());
+				ze2=Convert.ToInt16(tscomMather.ComboBox.SelectedValue);
 			}
 
 			if (id>0)
@@ -344,15 +344,15 @@ namespace solrevel
 			string findstr="";
 			if (tcomcsq.ComboBox.Text.Trim().Length>0)
 			{
-				id=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue.ToString());
+				id=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue);
 			}
 			if (tscomFather.ComboBox.Text.Trim().Length>0)
 			{
-				ze1=Convert.ToInt16(tscomFather.ComboBox.SelectedValue.ToString());
+				ze1=Convert.ToInt16(tscomFather.ComboBox.SelectedValue);
 			}
 			if (tscomMather.ComboBox.Text.Trim().Length>0)
 			{
-				ze2=Convert.ToInt16(tscomMather.ComboBox.SelectedValue.ToString());
+				ze2=Convert.ToInt16(tscomMather.ComboBox.SelectedValue);
 			}
 
 			if (id>0)

@@ -13,7 +13,7 @@ namespace solrevel
                 return "";
             }
             int year = Convert.ToInt32(table.Rows[0][0].ToString());
-            return " and 出生时间>'" + DateTime.Now.AddYears(-year).ToShortDateString() + "'";
+            return " and 出生时间>'" + DateTime.Now.AddYears(-year).Date.ToString("s") + "'";
         }
 
         public static string ShowUserAndDate()

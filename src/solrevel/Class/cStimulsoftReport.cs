@@ -55,7 +55,7 @@ namespace solrevel
                     DataRow dr = dt.NewRow();
                     for (int j = 0; j < vvcount; j++)
                     {
-                        dr[j] = grid[i, j] == null ? null : grid[i, j].ToString();
+                        dr[j] = grid[i, j] == null ? "" : grid[i, j].ToString();
                     }
                     dt.Rows.Add(dr);
                 }

@@ -158,7 +158,8 @@ namespace solrevel
             int num;
             SqlConnection connection = new SqlConnection(this.ConnectionString);
             connection.Open();
-            SqlCommand command = new SqlCommand("SELECT spid FROM sysprocesses,sysdatabases WHERE sysprocesses.dbid=sysdatabases.dbid AND sysdatabases.Name='xxkjerweima'", connection);
+            SqlCommand command = new SqlCommand("SELECT spid FROM sysprocesses,sysdatabases WHERE sysprocesses.dbid=sysdatabases.dbid AND sysdatabases.Name=@DataBaseName", connection);
+            command.Parameters.AddWithValue("@DataBaseName", this.DataBaseName);
             SqlDataReader reader = command.ExecuteReader();
             ArrayList list = new ArrayList();
             while (reader.Read())

@@ -24,7 +24,7 @@ namespace solrevel
 
         private string ConnStr(string db)
         {
-            return "Data Source=" + this.comServer.Text.Trim() + ";Initial Catalog=" + db + ";User ID=" + this.txtUser.Text.Trim() + ";Password=" + this.txtPwd.Text;
+            return new SqlConnectionStringBuilder { DataSource = this.comServer.Text.Trim(), InitialCatalog = db, UserID = this.txtUser.Text.Trim(), Password = this.txtPwd.Text }.ConnectionString;
         }
 
         private void ConfigConn_Load(object sender, EventArgs e)

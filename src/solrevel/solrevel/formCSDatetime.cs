@@ -444,7 +444,7 @@ namespace solrevel
             string findstr = "";
             if (this.tcomcsq.ComboBox.Text.Trim().Length > 0)
             {
-                comID = Convert.ToInt16(this.tcomcsq.ComboBox.SelectedValue.ToString());
+                comID = Convert.ToInt16(this.tcomcsq.ComboBox.SelectedValue);
             }
             DateTime parsedTime;
             if (this.tsBeginTime.Text.Trim().Length > 0 && DateTime.TryParse(this.tsBeginTime.Text.Trim(), out parsedTime))
@@ -501,7 +501,7 @@ namespace solrevel
             string findstr = "";
             if (this.tcomcsq.ComboBox.Text.Trim().Length > 0)
             {
-                comID = Convert.ToInt16(this.tcomcsq.ComboBox.SelectedValue.ToString());
+                comID = Convert.ToInt16(this.tcomcsq.ComboBox.SelectedValue);
             }
             if (this.tsBeginTime.Text.Trim().Length > 0)
             {
@@ -584,7 +584,7 @@ namespace solrevel
                     for (int j = 0; j < vvcount; j++)
                       
                        {
-                           dr[j] = this.cfgHMC[i, j] == null ? null : this.cfgHMC[i, j].ToString();
+                           dr[j] = this.cfgHMC[i, j] == null ? "" : this.cfgHMC[i, j].ToString();
                       
                     }
                    dt.Rows.Add(dr);

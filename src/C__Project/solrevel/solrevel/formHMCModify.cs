@@ -599,12 +599,14 @@ namespace solrevel
                     int xh = Convert.ToInt32(cfgHMC[cfgHMC.Selection.r1, 1].ToString());
                     DataEdit temedit = new DataEdit();
                     temedit.EditData("delete from hmc where 序号=" + xh);
+                    string mode = ModifyStr;
                     ModifyStr = "Browse";
                     if (loadbool)
                     {
                         int csid = Convert.ToInt16(tcomcsq.ComboBox.SelectedValue.ToString());
                         Loaddata(csid);
                     }
+                    ModifyStr = mode;
                 }
             }
         }

@@ -248,11 +248,11 @@ namespace solrevel
 			string findstr="";
 			if (tcomcsq.ComboBox.Text.Trim().Length>0)
 			{
-				csqh=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue.ToString());
+				csqh=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue);
 			}
 			if (tscomjyway.ComboBox.Text.Trim().Length>0)
 			{
-				jywayh=Convert.ToInt16(tscomjyway.ComboBox.SelectedValue.ToString());
+				jywayh=Convert.ToInt16(tscomjyway.ComboBox.SelectedValue);
 			}
 			if (csqh>0)
 			{
@@ -284,11 +284,11 @@ namespace solrevel
 			string findstr="";
 			if (tcomcsq.ComboBox.Text.Trim().Length>0)
 			{
-				csqh=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue.ToString());
+				csqh=Convert.ToInt16(tcomcsq.ComboBox.SelectedValue);
 			}
 			if (tscomjyway.ComboBox.Text.Trim().Length>0)
 			{
-				jywayh=Convert.ToInt16(tscomjyway.ComboBox.SelectedValue.ToString());
+				jywayh=Convert.ToInt16(tscomjyway.ComboBox.SelectedValue);
 			}
 			if (csqh>0)
 			{
