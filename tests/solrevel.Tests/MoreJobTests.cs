@@ -139,9 +139,10 @@ namespace solrevel.Tests
         public void ExcelImportAddsTheSheetsRecords()
         {
             string file = Path.Combine(Path.GetTempPath(), "roster-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            string header = "序号,村社区单位,父亲姓名,父亲户籍地,父亲职业,母亲姓名,母亲户籍地,母亲职业,联系电话,结婚时间,节育措施,姓名,性别,出生时间,发证时间,证号,奖励月份,奖励金额,账户名称,账户编号,领款人";
             WriteXlsx(file, new[]
             {
-                "序号,村社区单位,父亲姓名,父亲户籍地,父亲职业,母亲姓名,母亲户籍地,母亲职业,联系电话,结婚时间,节育措施,姓名,性别,出生时间,发证时间,证号,奖励月份,奖励金额,账户名称,账户编号,领款人",
+                header,
                 "1,1,王父,某镇,2,赵母,某镇,3,139,2000-1-1,2,导入甲,男,2010-5-6,2011-1-1,Z01,12,120,王父,6222,王父",
                 "2,1,钱父,某镇,1,孙母,某镇,1,138,2001-1-1,1,导入乙,女,2012-7-8,2013-1-1,Z02,6,60,钱父,6223,钱父",
             });
@@ -162,7 +163,7 @@ namespace solrevel.Tests
                 string[] bad = "3,1,李父,某镇,1,周母,某镇,1,137,2002-1-1,1,导入坏,男,2014-1-1,2015-1-1,Z03,12,120,李父,6224,李父".Split(',');
                 bad[col] = col == 16 ? "" : "x";
                 File.Delete(file);
-                WriteXlsx(file, new[] { "序号,村社区单位,父亲姓名,父亲户籍地,父亲职业,母亲姓名,母亲户籍地,母亲职业,联系电话,结婚时间,节育措施,姓名,性别,出生时间,发证时间,证号,奖励月份,奖励金额,账户名称,账户编号,领款人",
+                WriteXlsx(file, new[] { header,
                     "1,1,吴父,某镇,1,郑母,某镇,1,136,2003-1-1,1,导入好,女,2015-1-1,2016-1-1,Z04,12,120,吴父,6225,吴父", string.Join(",", bad) });
                 Ui.With(new formInputExcel(), form =>
                 {
@@ -171,6 +172,10 @@ namespace solrevel.Tests
                 });
                 Assert.Equal("0", Db.Scalar("select count(*) from hmc where 姓名 in ('导入好','导入坏')"));
             }
+            // a workbook without the sheet Sheet1 is refused with a message
+            File.Delete(file);
+            WriteXlsx(file, new[] { header }, "花名册");
+            Ui.With(new formInputExcel(), form => Assert.Single(Ui.Run(() => Ui.Call(form, "readExcel1", file))));
         }
 
         private static void LoginAsAdmin()
@@ -180,7 +185,7 @@ namespace solrevel.Tests
         }
 
         // The plainest workbook: one sheet, every cell an inline string.
-        private static void WriteXlsx(string file, string[] lines)
+        private static void WriteXlsx(string file, string[] lines, string sheet = "Sheet1")
         {
             using (ZipArchive zip = ZipFile.Open(file, ZipArchiveMode.Create))
             {
@@ -194,7 +199,7 @@ namespace solrevel.Tests
                 const string ns = "http://schemas.openxmlformats.org/";
                 part("[Content_Types].xml", "<Types xmlns=\"" + ns + "package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
                 part("_rels/.rels", "<Relationships xmlns=\"" + ns + "package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + ns + "officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
-                part("xl/workbook.xml", "<workbook xmlns=\"" + ns + "spreadsheetml/2006/main\" xmlns:r=\"" + ns + "officeDocument/2006/relationships\"><sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
+                part("xl/workbook.xml", "<workbook xmlns=\"" + ns + "spreadsheetml/2006/main\" xmlns:r=\"" + ns + "officeDocument/2006/relationships\"><sheets><sheet name=\"" + sheet + "\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
                 part("xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + ns + "package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + ns + "officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
                 StringBuilder rows = new StringBuilder();
                 foreach (string line in lines)

@@ -174,6 +174,11 @@ namespace solrevel
 			{
 				oleda.Fill(ds,"[Sheet1$]");	
 			}
+			catch(Exception ex)
+			{
+				MessageBox.Show(ex.Message,"提示",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+				return;
+			}
 			finally
 			{
 				oleDBConn.Close();
@@ -307,7 +312,7 @@ namespace solrevel
 			string 账户编号="";
 			string 领款人="";
 
-			//各行数据都无误之后再保存，避免只导入一部分
+			//各行数据都读取无误之后再保存，避免只导入一部分
 			DataEdit SaveDate=new DataEdit();
 			System.Collections.ArrayList sqls=new System.Collections.ArrayList();
 			for(int kkk=0;kkk<cfgHMC.Rows.Count-2;kkk++)
