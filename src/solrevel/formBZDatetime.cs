@@ -37,7 +37,7 @@ namespace solrevel
 		}
 		
 
-		private void formHMC_Load(object sender, System.EventArgs e)
+		private void formBZDatetime_Load(object sender, System.EventArgs e)
 		{
 			//加载村社区单位列表
 			this.getcomunit();
@@ -631,7 +631,7 @@ namespace solrevel
 			this.Name = "formBZDatetime";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "按发证时间查询";
-			this.Load += new System.EventHandler(this.formHMC_Load);
+			this.Load += new System.EventHandler(this.formBZDatetime_Load);
 			((System.ComponentModel.ISupportInitialize)(this.cfgHMC)).EndInit();
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();

@@ -219,7 +219,7 @@ namespace solrevel
             this.Name = "formCSDatetime";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "按出生时间查询";
-            this.Load += new System.EventHandler(this.formHMC_Load);
+            this.Load += new System.EventHandler(this.formCSDatetime_Load);
             ((System.ComponentModel.ISupportInitialize)(this.cfgHMC)).EndInit();
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
@@ -235,7 +235,7 @@ namespace solrevel
 		{
 			this.InitializeComponent();
 		}
-        private void formHMC_Load(object sender, EventArgs e)
+        private void formCSDatetime_Load(object sender, EventArgs e)
         {
             getcomunit();
             this.tsEndTime.Text = DateTime.Now.ToShortDateString();

@@ -182,7 +182,7 @@ namespace solrevel
             this.Name = "formHMCModify";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "花名册修改";
-            this.Load += new System.EventHandler(this.formHMC_Load);
+            this.Load += new System.EventHandler(this.formHMCModify_Load);
             ((System.ComponentModel.ISupportInitialize)(this.cfgHMC)).EndInit();
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
@@ -215,7 +215,7 @@ namespace solrevel
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void formHMC_Load(object sender, EventArgs e)
+        private void formHMCModify_Load(object sender, EventArgs e)
         {
             getcomunit();
             int csid = Convert.ToInt16(tcomcsq.ComboBox.SelectedValue.ToString());

@@ -40,7 +40,7 @@ namespace solrevel
 			
 		}
 		//窗体加载数据
-		private void formHMC_Load(object sender, System.EventArgs e)
+		private void formJyWay_Load(object sender, System.EventArgs e)
 		{
 			//加载下拉列表
 			getcomunit();
@@ -508,7 +508,7 @@ namespace solrevel
             this.Name = "formJyWay";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "按节育措施查询";
-            this.Load += new System.EventHandler(this.formHMC_Load);
+            this.Load += new System.EventHandler(this.formJyWay_Load);
             ((System.ComponentModel.ISupportInitialize)(this.cfgHMC)).EndInit();
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();

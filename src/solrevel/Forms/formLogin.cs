@@ -59,7 +59,7 @@ namespace solrevel
             base.Dispose(disposing);
         }
 
-        private void frmLoge_Load(object sender, EventArgs e)
+        private void formLogin_Load(object sender, EventArgs e)
         {
             ConfigEdit edit = new ConfigEdit();
             DataEdit edit2 = new DataEdit();
@@ -195,7 +195,7 @@ namespace solrevel
             base.Name = "formLogin";
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "独生子女花名册管理系统-系统登陆";
-            base.Load += new EventHandler(this.frmLoge_Load);
+            base.Load += new EventHandler(this.formLogin_Load);
             base.ResumeLayout(false);
             base.PerformLayout();
         }

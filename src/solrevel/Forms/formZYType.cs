@@ -55,7 +55,7 @@ namespace solrevel
 			base.Dispose(disposing);
 		}
 	
-		private void formHMC_Load(object sender, System.EventArgs e)
+		private void formZYType_Load(object sender, System.EventArgs e)
 		{
 			getcomunit();
 			getZYType1();
@@ -584,7 +584,7 @@ namespace solrevel
 			this.Name = "formZYType";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "按职业类别查询";
-			this.Load += new System.EventHandler(this.formHMC_Load);
+			this.Load += new System.EventHandler(this.formZYType_Load);
 			((System.ComponentModel.ISupportInitialize)(this.cfgHMC)).EndInit();
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
