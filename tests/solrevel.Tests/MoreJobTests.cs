@@ -149,7 +149,7 @@ namespace solrevel.Tests
             LoginAsAdmin();
             Ui.With(new formInputExcel(), form =>
             {
-                Ui.Run(() => Ui.Call(form, "readExcel1", file));
+                Ui.Run(() => Ui.Call(form, "readExcel", file));
                 Assert.Equal(4, Ui.Field<C1FlexGrid>(form, "cfgHMC").Rows.Count);
                 Assert.Contains("导入数据成功！", Ui.Run(() => Ui.Call(form, "tsInput_Click", null, EventArgs.Empty)));
             });
@@ -167,7 +167,7 @@ namespace solrevel.Tests
                     "1,1,吴父,某镇,1,郑母,某镇,1,136,2003-1-1,1,导入好,女,2015-1-1,2016-1-1,Z04,12,120,吴父,6225,吴父", string.Join(",", bad) });
                 Ui.With(new formInputExcel(), form =>
                 {
-                    Ui.Run(() => Ui.Call(form, "readExcel1", file));
+                    Ui.Run(() => Ui.Call(form, "readExcel", file));
                     Assert.DoesNotContain("导入数据成功！", Assert.Single(Ui.Run(() => Ui.Call(form, "tsInput_Click", null, EventArgs.Empty))));
                 });
                 Assert.Equal("0", Db.Scalar("select count(*) from hmc where 姓名 in ('导入好','导入坏')"));
@@ -175,7 +175,7 @@ namespace solrevel.Tests
             // a workbook without the sheet Sheet1 is refused with a message
             File.Delete(file);
             WriteXlsx(file, new[] { header }, "花名册");
-            Ui.With(new formInputExcel(), form => Assert.Single(Ui.Run(() => Ui.Call(form, "readExcel1", file))));
+            Ui.With(new formInputExcel(), form => Assert.Single(Ui.Run(() => Ui.Call(form, "readExcel", file))));
         }
 
         private static void LoginAsAdmin()

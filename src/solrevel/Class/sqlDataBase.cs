@@ -288,7 +288,7 @@ namespace solrevel
             }
         }
 
-        public bool SQL2000Server()
+        public bool SQLServerRunning()
         {
             bool flag = false;
             System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcesses();

@@ -152,7 +152,7 @@ namespace solrevel
 		{			
 		}
 
-		private void readExcel1(string filepath)
+		private void readExcel(string filepath)
 		{
 			string path=""; 
 			string fileName=filepath.Substring(filepath.LastIndexOf(".") + 1); //解析出文件扩展名。
@@ -271,7 +271,7 @@ namespace solrevel
 			this.openFileDialog1.FileName="";
 			if(this.openFileDialog1.ShowDialog()==DialogResult.OK)
 			{
-				this.readExcel1(this.openFileDialog1.FileName);
+				this.readExcel(this.openFileDialog1.FileName);
 			}						
 		}
 

@@ -44,7 +44,7 @@ namespace solrevel
 		{
 			//加载下拉列表
 			getcomunit();
-			getZYType1();
+			getJyWay();
 			//搜索
 			string findstr=GetFindStr();
 			Loaddata(findstr);
@@ -219,7 +219,7 @@ namespace solrevel
 			
 		}
 		//初始化节育措施下拉列表
-		private void getZYType1()
+		private void getJyWay()
 		{
 			DataEdit ds=new DataEdit();
 			DataTable tbl=new DataTable();

@@ -68,7 +68,7 @@ namespace solrevel
                 edit.WriteConfigFile(Application.StartupPath + @"\testconn.config", Properties.Settings.Default.MsSQLConnstring);
             }
             sqlDataBase base2 = new sqlDataBase();
-            if (base2.SQL2000Server())
+            if (base2.SQLServerRunning())
             {
                 if (!Properties.Settings.Default.ConfigServerBool)
                 {

@@ -58,8 +58,8 @@ namespace solrevel
 		private void formZYType_Load(object sender, System.EventArgs e)
 		{
 			getcomunit();
-			getZYType1();
-			getZYType2();
+			getFatherZYType();
+			getMotherZYType();
 			string findstr=GetFindStr();
 			Loaddata(findstr);
 		}
@@ -254,7 +254,7 @@ namespace solrevel
 			tcomcsq.ComboBox.ValueMember = "编号";
 		}
 
-		private void getZYType1()
+		private void getFatherZYType()
 		{
 			
 			DataEdit dat=new DataEdit();
@@ -265,7 +265,7 @@ namespace solrevel
 			tscomFather.ComboBox.ValueMember = "编号";
 		}
 
-		private void getZYType2()
+		private void getMotherZYType()
 		{
 			
 			DataEdit dat=new DataEdit();
