@@ -44,17 +44,17 @@ namespace solrevel
 			DataEdit mydta=new DataEdit();
 			DataTable mytable=new DataTable();
 			mytable=mydta.TableEdit("select * from bgmc where unitid=1");
-			int mydays=Convert.ToInt16(mytable.Rows[0].ItemArray[3].ToString());
+			int myyears=Convert.ToInt16(mytable.Rows[0].ItemArray[3].ToString());
 			this.tsEndTime.Text=DateTime.Now.Year.ToString()+"-"+mytable.Rows[0].ItemArray[5].ToString();
 			this.tsBeginTime.Text=DateTime.Now.AddYears(-1).Year.ToString()+"-"+mytable.Rows[0].ItemArray[4].ToString();
 			
 			int myvalue=System.Convert.ToInt16(DateTime.Now.Year.ToString());
 			string selectvalue=myvalue.ToString();
-			while(mydays>0)
+			while(myyears>0)
 			{
 				tsYear.ComboBox.Items.Add((myvalue.ToString()));
 				myvalue=myvalue-1;
-				mydays=mydays-1;
+				myyears=myyears-1;
 			}
 			tsYear.ComboBox.Text=selectvalue;
 			string findstr=this.GetFindStr();
@@ -78,9 +78,9 @@ namespace solrevel
 				mydatastr="select 序号,CSD.名称 as 村社区单位,父亲姓名,父亲户籍地,ze.名称 as 父亲职业,母亲姓名,母亲户籍地,ze1.名称 as 母亲职业,联系电话,结婚时间,jycs.名称 as 节育措施,姓名,性别,出生时间,发证时间,证号,奖励月份,奖励金额,账户名称,账户编号,领款人 from hmc,CSD,jycs,ze,ze as ze1 where csd.编号=hmc.村社区单位 and jycs.编号=hmc.节育措施 and ze.编号=hmc.父亲职业 and hmc.母亲职业=ze1.编号"+DateTimeManger.FindTimeStr()+findstr;
 
 			}
-			DataEdit mydate=new DataEdit();
+			DataEdit mydta=new DataEdit();
 			DataTable mytable=new DataTable();
-			mytable=mydate.TableEdit(mydatastr);
+			mytable=mydta.TableEdit(mydatastr);
 			this.cfgHMC.DataSource=mytable;
 			this.cfgHMC.Styles.Normal.WordWrap=true;
 			if(DateTimeManger.ShowUserAndDate().Trim().Length>0)
@@ -219,9 +219,9 @@ namespace solrevel
 		/// </summary>
 		private void getcomunit()
 		{
-			DataEdit mydate=new DataEdit();
+			DataEdit mydta=new DataEdit();
 			DataTable mytable=new DataTable();
-			mytable=mydate.TableEdit("select 编号,名称 from CSD");
+			mytable=mydta.TableEdit("select 编号,名称 from CSD");
 			tcomcsq.ComboBox.DataSource=mytable;
 			tcomcsq.ComboBox.DisplayMember="名称";
 			tcomcsq.ComboBox.ValueMember="编号";

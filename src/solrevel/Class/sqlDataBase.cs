@@ -230,25 +230,25 @@ namespace solrevel
         public ArrayList GetSQLServerName()
         {
             DataTable dataSources = SqlDataSourceEnumerator.Instance.GetDataSources();
-            string str = "";
-            string str2 = "";
-            string str3 = "";
+            string serverName = "";
+            string instanceName = "";
+            string name = "";
             ArrayList list = new ArrayList();
             if (dataSources.Rows.Count > 0)
             {
                 for (int i = 0; i < dataSources.Rows.Count; i++)
                 {
-                    str = dataSources.Rows[i]["ServerName"].ToString();
-                    str2 = dataSources.Rows[i]["InstanceName"].ToString();
-                    if (str2.Trim().Length == 0)
+                    serverName = dataSources.Rows[i]["ServerName"].ToString();
+                    instanceName = dataSources.Rows[i]["InstanceName"].ToString();
+                    if (instanceName.Trim().Length == 0)
                     {
-                        str3 = str;
+                        name = serverName;
                     }
                     else
                     {
-                        str3 = str + @"\" + str2;
+                        name = serverName + @"\" + instanceName;
                     }
-                    list.Add(str3);
+                    list.Add(name);
                 }
             }
             return list;

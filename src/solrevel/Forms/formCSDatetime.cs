@@ -389,10 +389,10 @@ namespace solrevel
         private void getcomunit()
         {
 
-            DataEdit dt = new DataEdit();
-            DataTable _dt = new DataTable();
-            _dt = dt.TableEdit("select 编号,名称 from CSD");
-            this.tcomcsq.ComboBox.DataSource = _dt;
+            DataEdit de = new DataEdit();
+            DataTable dt = new DataTable();
+            dt = de.TableEdit("select 编号,名称 from CSD");
+            this.tcomcsq.ComboBox.DataSource = dt;
               this.tcomcsq.ComboBox.DisplayMember = "名称";
             this.tcomcsq.ComboBox.ValueMember = "编号";
             

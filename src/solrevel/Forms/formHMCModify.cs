@@ -258,8 +258,7 @@ namespace solrevel
             cr.Data = "奖励月份";
             cr = this.cfgHMC.GetCellRange(0, 12, 0, 16);
             cr.Data = "独生子女";
-            temSql = "姓名|性别|出生时间|发证时间|证号";
-            string[] temstr = temSql.Split('|');
+            string[] temstr = "姓名|性别|出生时间|发证时间|证号".Split('|');
             for (int i = 1; i <= temstr.Length; i++)
             {
                 this.cfgHMC[1, i + 11] = temstr[i - 1].ToString();
@@ -268,9 +267,9 @@ namespace solrevel
             this.cfgHMC.Cols[11].AllowMerging = true;
             cr = this.cfgHMC.GetCellRange(0, 11, 1, 0);
             cr.Data = "节育措施";
-            DataEdit dt1 = new DataEdit();
+            DataEdit de1 = new DataEdit();
             System.Data.DataTable tem1 = new System.Data.DataTable();
-            tem1 = dt1.TableEdit("select 名称 from jycs");
+            tem1 = de1.TableEdit("select 名称 from jycs");
             string combo1 = "";
             for (int j = 0; j < tem1.Rows.Count; j++)
             {
@@ -292,15 +291,14 @@ namespace solrevel
             cr.Data = "联系电话";
             cr = this.cfgHMC.GetCellRange(0, 6, 0, 8);
             cr.Data = "母亲";
-            temSql = "姓名|户籍地|职业";
-            temstr = temSql.Split('|');
+            temstr = "姓名|户籍地|职业".Split('|');
             for (int i = 1; i <= temstr.Length; i++)
             {
                 this.cfgHMC[1, i + 5] = temstr[i - 1].ToString();
             }
-            DataEdit dt = new DataEdit();
+            DataEdit de = new DataEdit();
             System.Data.DataTable table = new System.Data.DataTable();
-            table = dt.TableEdit("select 名称 from ze");
+            table = de.TableEdit("select 名称 from ze");
             string combo = "";
             for (int j = 0; j < table.Rows.Count; j++)
             {
@@ -316,8 +314,7 @@ namespace solrevel
             this.cfgHMC.Cols[8].ComboList = combo;
             cr = this.cfgHMC.GetCellRange(0, 3, 0, 5);
             cr.Data = "父亲";
-            temSql = "姓名|户籍地|职业";
-            temstr = temSql.Split('|');
+            temstr = "姓名|户籍地|职业".Split('|');
             for (int i = 1; i <= temstr.Length; i++)
             {
                 this.cfgHMC[1, i + 2] = temstr[i - 1].ToString();
@@ -326,9 +323,9 @@ namespace solrevel
             this.cfgHMC.Cols[2].AllowMerging = true;
             cr = this.cfgHMC.GetCellRange(0, 2, 1, 0);
             cr.Data = "村社区单位";
-            DataEdit dt2 = new DataEdit();
+            DataEdit de2 = new DataEdit();
             System.Data.DataTable table2 = new System.Data.DataTable();
-            table2 = dt2.TableEdit("select 名称 from CSD");
+            table2 = de2.TableEdit("select 名称 from CSD");
             string comboname = "";
             for (int j = 0; j < table2.Rows.Count; j++)
             {

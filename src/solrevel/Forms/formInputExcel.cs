@@ -154,18 +154,18 @@ namespace solrevel
 
 		private void readExcel(string filepath)
 		{
-			string path=""; 
-			string fileName=filepath.Substring(filepath.LastIndexOf(".") + 1); //解析出文件扩展名。
-			fileName=fileName.ToLower();
-            if(fileName=="xls")
+			string connString=""; 
+			string extension=filepath.Substring(filepath.LastIndexOf(".") + 1); //解析出文件扩展名。
+			extension=extension.ToLower();
+            if(extension=="xls")
 			{
-				path = " Provider = Microsoft.Jet.OLEDB.4.0 ; Data Source =" + filepath + ";Extended Properties=Excel 8.0";
+				connString = " Provider = Microsoft.Jet.OLEDB.4.0 ; Data Source =" + filepath + ";Extended Properties=Excel 8.0";
 			}
-			else if(fileName=="xlsx")
+			else if(extension=="xlsx")
 			{
-				path="Provider=Microsoft.ACE.OLEDB.12.0; Persist Security Info=False; Data Source=" + filepath + "; Extended Properties=Excel 12.0";								
+				connString="Provider=Microsoft.ACE.OLEDB.12.0; Persist Security Info=False; Data Source=" + filepath + "; Extended Properties=Excel 12.0";								
 			}
-			OleDbConnection oleDBConn = new OleDbConnection(path);
+			OleDbConnection oleDBConn = new OleDbConnection(connString);
 			string strSql=" SELECT * FROM [Sheet1$] ";	
 			oleDBConn.Open();
 			OleDbDataAdapter oleda=new OleDbDataAdapter(strSql,oleDBConn);
@@ -313,36 +313,36 @@ namespace solrevel
 			string 领款人="";
 
 			//各行数据都读取无误之后再保存，避免只导入一部分
-			DataEdit SaveDate=new DataEdit();
+			DataEdit saveData=new DataEdit();
 			System.Collections.ArrayList sqls=new System.Collections.ArrayList();
-			for(int kkk=0;kkk<cfgHMC.Rows.Count-2;kkk++)
+			for(int i=0;i<cfgHMC.Rows.Count-2;i++)
 			{
 				try
 				{
-					村社区单位=Convert.ToInt32(cfgHMC[kkk+2,2].ToString());
-					父亲姓名=cfgHMC[kkk+2,3].ToString();
-					父亲户籍地=cfgHMC[kkk+2,4].ToString();
-					父亲职业=Convert.ToInt32(cfgHMC[kkk+2,5].ToString());
-					母亲姓名=cfgHMC[kkk+2,6].ToString();
-					母亲户籍地=cfgHMC[kkk+2,7].ToString();
-					母亲职业=Convert.ToInt32(cfgHMC[kkk+2,8].ToString());
-					联系电话=cfgHMC[kkk+2,9].ToString();
-					结婚时间=cfgHMC[kkk+2,10].ToString();
-					节育措施=Convert.ToInt32(cfgHMC[kkk+2,11].ToString());
+					村社区单位=Convert.ToInt32(cfgHMC[i+2,2].ToString());
+					父亲姓名=cfgHMC[i+2,3].ToString();
+					父亲户籍地=cfgHMC[i+2,4].ToString();
+					父亲职业=Convert.ToInt32(cfgHMC[i+2,5].ToString());
+					母亲姓名=cfgHMC[i+2,6].ToString();
+					母亲户籍地=cfgHMC[i+2,7].ToString();
+					母亲职业=Convert.ToInt32(cfgHMC[i+2,8].ToString());
+					联系电话=cfgHMC[i+2,9].ToString();
+					结婚时间=cfgHMC[i+2,10].ToString();
+					节育措施=Convert.ToInt32(cfgHMC[i+2,11].ToString());
 				}
 				catch(Exception ex)
 				{
 					MessageBox.Show(ex.ToString());
 					return;
 				}
-				姓名=cfgHMC[kkk+2,12].ToString();
-				性别=cfgHMC[kkk+2,13].ToString();
-				出生时间=cfgHMC[kkk+2,14].ToString();
-				发证时间=cfgHMC[kkk+2,15].ToString();
-				证号=cfgHMC[kkk+2,16].ToString();
+				姓名=cfgHMC[i+2,12].ToString();
+				性别=cfgHMC[i+2,13].ToString();
+				出生时间=cfgHMC[i+2,14].ToString();
+				发证时间=cfgHMC[i+2,15].ToString();
+				证号=cfgHMC[i+2,16].ToString();
 				try
 				{
-					奖励月份=Convert.ToInt16(cfgHMC[kkk+2,17].ToString());	
+					奖励月份=Convert.ToInt16(cfgHMC[i+2,17].ToString());	
 				}
 				catch(Exception ex)
 				{
@@ -351,16 +351,16 @@ namespace solrevel
 				}
 				try
 				{
-					奖励金额=Convert.ToDecimal(cfgHMC[kkk+2,18].ToString());
+					奖励金额=Convert.ToDecimal(cfgHMC[i+2,18].ToString());
 				}
 				catch(Exception ex)
 				{
 					MessageBox.Show(ex.ToString());
 					return;
 				}
-				账户名称=cfgHMC[kkk+2,19].ToString();
-				账户编号=cfgHMC[kkk+2,20].ToString();
-				领款人=cfgHMC[kkk+2,21].ToString();
+				账户名称=cfgHMC[i+2,19].ToString();
+				账户编号=cfgHMC[i+2,20].ToString();
+				领款人=cfgHMC[i+2,21].ToString();
 				
 				
 				string sqlstr="";
@@ -396,7 +396,7 @@ namespace solrevel
 			}
 			foreach(string sqlstr in sqls)
 			{
-				if(!SaveDate.EditData(sqlstr,true))
+				if(!saveData.EditData(sqlstr,true))
 				{
 					return;
 				}

@@ -117,12 +117,12 @@ namespace solrevel
 
 			cr=cfgHMC.GetCellRange(0,12,0,16);
 			cr.Data="独生子女";
-			string tpsrt="姓名|性别|出生时间|发证时间|证号";
-			string[] L;
-			L=tpsrt.Split('|');
-            for (int i = 1; i <= L.Length; i++)
+			string captionStr="姓名|性别|出生时间|发证时间|证号";
+			string[] captions;
+			captions=captionStr.Split('|');
+            for (int i = 1; i <= captions.Length; i++)
 			{
-				cfgHMC[1,(int)(i+11)]=L[i-1].ToString();
+				cfgHMC[1,(int)(i+11)]=captions[i-1].ToString();
 			}
 			cfgHMC.Cols[11].AllowMerging=true;
 			cr=cfgHMC.GetCellRange(0,11,1,0);
@@ -135,21 +135,21 @@ namespace solrevel
 			cr.Data="联系电话";
 			cr=cfgHMC.GetCellRange(0,6,0,8);
 			cr.Data="母亲";
-			tpsrt="姓名|户籍地|职业";
+			captionStr="姓名|户籍地|职业";
 			
-			L=tpsrt.Split('|');
-            for (int i = 1; i <= L.Length; i++)
+			captions=captionStr.Split('|');
+            for (int i = 1; i <= captions.Length; i++)
 			{
-				cfgHMC[1,(int)(i+5)]=L[i-1].ToString();
+				cfgHMC[1,(int)(i+5)]=captions[i-1].ToString();
 			}
 			cr=cfgHMC.GetCellRange(0,3,0,5);
 			cr.Data="父亲";
-			tpsrt="姓名|户籍地|职业";
+			captionStr="姓名|户籍地|职业";
 			
-			L=tpsrt.Split('|');
-            for (int i = 1; i <= L.Length; i++)
+			captions=captionStr.Split('|');
+            for (int i = 1; i <= captions.Length; i++)
 			{
-                cfgHMC[1, (int)(i + 2)] = L[i - 1].ToString();
+                cfgHMC[1, (int)(i + 2)] = captions[i - 1].ToString();
 			}
 			cfgHMC.Cols[2].AllowMerging=true;
 			cr=cfgHMC.GetCellRange(0,2,1,0);

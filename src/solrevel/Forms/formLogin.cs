@@ -23,9 +23,9 @@ namespace solrevel
 
         private void button1_Click(object sender, EventArgs e)
         {
-            StringAddPassWord.AddPassWord str = new StringAddPassWord.AddPassWord();
-            string str2 = str.EncryptString(this.txtPassWord.Text.Trim());
-            if (this.RightUserAndPwd(this.comUserName.Text.Trim(), str2))
+            StringAddPassWord.AddPassWord cipher = new StringAddPassWord.AddPassWord();
+            string encryptedPwd = cipher.EncryptString(this.txtPassWord.Text.Trim());
+            if (this.RightUserAndPwd(this.comUserName.Text.Trim(), encryptedPwd))
             {
                 UserManage.UserName = this.comUserName.Text.Trim();
                 UserManage.UserPwd = this.txtPassWord.Text.Trim();
@@ -67,25 +67,25 @@ namespace solrevel
             {
                 edit.WriteConfigFile(Application.StartupPath + @"\testconn.config", Properties.Settings.Default.MsSQLConnstring);
             }
-            sqlDataBase base2 = new sqlDataBase();
-            if (base2.SQLServerRunning())
+            sqlDataBase sqlServer = new sqlDataBase();
+            if (sqlServer.SQLServerRunning())
             {
                 if (!Properties.Settings.Default.ConfigServerBool)
                 {
-                    ArrayList serverNames = base2.GetSQLServerName();
+                    ArrayList serverNames = sqlServer.GetSQLServerName();
                     if (serverNames.Count > 0)
                     {
                         new ConfigConn().ShowDialog();
                     }
                 }
-                sqlDataBase base3 = new sqlDataBase {
+                sqlDataBase database = new sqlDataBase {
                     ConnectionString = edit2.MyConnString(true),
                     DataBaseName = "solrevel"
                 };
-                if (!base3.ynDataBaseFileBool())
+                if (!database.ynDataBaseFileBool())
                 {
-                    base3.StrSQL = "create database " + base3.DataBaseName;
-                    base3.DataBaseAndTableControl();
+                    database.StrSQL = "create database " + database.DataBaseName;
+                    database.DataBaseAndTableControl();
                     edit2 = new DataEdit();
                     edit2.EditData("CREATE TABLE [dbo].[bgmc]([unitID] [int] NOT NULL,[unitName] [varchar](100) NULL,[reportName] [varchar](100) NULL,[year] [int] NULL,[begintime] [varchar](50) NULL,[endtime] [varchar](50) NULL,[allowguoqi] [bit] NULL,[allowshowuserAndDate] [bit] NULL,CONSTRAINT [PK_bgmc] PRIMARY KEY CLUSTERED([unitID] ASC)WITH (PAD_INDEX  = OFF, STATISTICS_NORECOMPUTE  = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON) ON [PRIMARY]) ON [PRIMARY]", true);
                     edit2.EditData("CREATE TABLE [dbo].[CSD]([编号] [int] IDENTITY(1,1) NOT NULL,[名称] [varchar](50) NULL,[备注] [varchar](250) NULL,CONSTRAINT [PK_CSD] PRIMARY KEY CLUSTERED([编号] ASC)WITH (PAD_INDEX  = OFF, STATISTICS_NORECOMPUTE  = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON) ON [PRIMARY]) ON [PRIMARY]", true);
@@ -121,8 +121,8 @@ namespace solrevel
             }
             else if (!Properties.Settings.Default.ConfigServerBool)
             {
-                ArrayList list2 = base2.GetSQLServerName();
-                if (list2.Count > 0)
+                ArrayList serverNames = sqlServer.GetSQLServerName();
+                if (serverNames.Count > 0)
                 {
                     new ConfigConn().ShowDialog();
                 }

@@ -255,11 +255,11 @@ namespace solrevel
             r = cfgHMC.GetCellRange(0, 12, 0, 16);
             r.Data = "独生子女";
 
-            string searchStr = "姓名|性别|出生时间|发证时间|证号";
-            string[] pan1 = searchStr.Split('|');
-            for (int i = 1; i <= pan1.Length; i++)
+            string childStr = "姓名|性别|出生时间|发证时间|证号";
+            string[] childCaptions = childStr.Split('|');
+            for (int i = 1; i <= childCaptions.Length; i++)
             {
-                cfgHMC[1, i + 11] = pan1[i - 1].ToString();
+                cfgHMC[1, i + 11] = childCaptions[i - 1].ToString();
             }
 
             cfgHMC.Cols[11].AllowMerging = true;
@@ -281,21 +281,21 @@ namespace solrevel
             r = cfgHMC.GetCellRange(0, 6, 0, 8);
             r.Data = "母亲";
 
-            string searchStr1 = "姓名|户籍地|职业";
-            string[] pan2 = searchStr1.Split('|');
-            for (int i = 1; i <= pan2.Length; i++)
+            string motherStr = "姓名|户籍地|职业";
+            string[] motherCaptions = motherStr.Split('|');
+            for (int i = 1; i <= motherCaptions.Length; i++)
             {
-                cfgHMC[1, i + 5] = pan2[i - 1].ToString();
+                cfgHMC[1, i + 5] = motherCaptions[i - 1].ToString();
             }
 
             r = cfgHMC.GetCellRange(0, 3, 0, 5);
             r.Data = "父亲";
 
-            string searchStr2 = "姓名|户籍地|职业";
-            string[] pan3 = searchStr2.Split('|');
-            for (int i = 1; i <= pan3.Length; i++)
+            string fatherStr = "姓名|户籍地|职业";
+            string[] fatherCaptions = fatherStr.Split('|');
+            for (int i = 1; i <= fatherCaptions.Length; i++)
             {
-                cfgHMC[1, i + 2] = pan3[i - 1].ToString();
+                cfgHMC[1, i + 2] = fatherCaptions[i - 1].ToString();
             }
             cfgHMC.Cols[2].AllowMerging = true;
 

@@ -237,28 +237,28 @@ namespace solrevel
 		private void Updatequanxian(int userid)
 		{
 			DataEdit dre=new DataEdit();
-			byte a=0,b=0,c=0,d=0,e=0;
+			byte add=0,modify=0,delete=0,setup=0,print=0;
 			if(chkAdd.Checked==true)
 			{
-				a=1;
+				add=1;
 			}
 			if(chkModify.Checked==true)
 			{
-				b=1;
+				modify=1;
 			}
 			if(chkDelete.Checked==true)
 			{
-				c=1;
+				delete=1;
 			}
 			if(chkSetup.Checked==true)
 			{
-				d=1;
+				setup=1;
 			}
 			if(chkPrint.Checked==true)
 			{
-				e=1;
+				print=1;
 			}
-			dre.EditData("update Users set 添加="+a+",修改="+b+",删除="+c+",设置="+d+",打印="+e+" where 编号="+userid);
+			dre.EditData("update Users set 添加="+add+",修改="+modify+",删除="+delete+",设置="+setup+",打印="+print+" where 编号="+userid);
 		}
 		#endregion
 
