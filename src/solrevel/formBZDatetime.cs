@@ -48,11 +48,11 @@ namespace solrevel
 			this.tsEndTime.Text=DateTime.Now.Year.ToString()+"-"+mytable.Rows[0].ItemArray[5].ToString();
 			this.tsBeginTime.Text=DateTime.Now.AddYears(-1).Year.ToString()+"-"+mytable.Rows[0].ItemArray[4].ToString();
 			
-			int myvalue=System.Convert.ToInt16(DateTime.Now.Year.ToString());
+			int myvalue=DateTime.Now.Year;
 			string selectvalue=myvalue.ToString();
 			while(myyears>0)
 			{
-				tsYear.ComboBox.Items.Add((myvalue.ToString()));
+				tsYear.ComboBox.Items.Add(myvalue.ToString());
 				myvalue=myvalue-1;
 				myyears=myyears-1;
 			}
@@ -130,7 +130,7 @@ namespace solrevel
 			
 			for(int ii=1;ii<=myvalue.Length;ii++)
 			{
-				cfgHMC[1,ii+11]=myvalue[ii-1].ToString();
+				cfgHMC[1,ii+11]=myvalue[ii-1];
 			}
 			cfgHMC.Cols[11].AllowMerging=true;
 			mycfr=cfgHMC.GetCellRange(0,11,1,0);
@@ -146,7 +146,7 @@ namespace solrevel
 			myvalue="姓名|户籍地|职业".Split('|');
 			for(int ii=1;ii<myvalue.Length+1;ii++)
 			{
-				cfgHMC[1,ii+5]=myvalue[ii-1].ToString();
+				cfgHMC[1,ii+5]=myvalue[ii-1];
 			}
 
 			mycfr=cfgHMC.GetCellRange(0,3,0,5);
@@ -155,7 +155,7 @@ namespace solrevel
 			myvalue="姓名|户籍地|职业".Split('|');
 			for(int ii=1;ii<myvalue.Length+1;ii++)
 			{
-				cfgHMC[1,ii+2]=myvalue[ii-1].ToString();
+				cfgHMC[1,ii+2]=myvalue[ii-1];
 			}
 
 			cfgHMC.Cols[2].AllowMerging=true;

@@ -258,7 +258,6 @@ namespace solrevel
         {
             try
             {
-                string str = this.DataBaseOfBackupPath;
                 this.Conn = new SqlConnection(this.ConnectionString);
                 this.Conn.Open();
                 this.Comm = new SqlCommand();
@@ -267,7 +266,7 @@ namespace solrevel
                 this.Comm.Parameters.Add(new SqlParameter("DataBaseName", SqlDbType.NVarChar));
                 this.Comm.Parameters["DataBaseName"].Value = this.DataBaseName;
                 this.Comm.Parameters.Add(new SqlParameter("BackupFile", SqlDbType.NVarChar));
-                this.Comm.Parameters["BackupFile"].Value = str;
+                this.Comm.Parameters["BackupFile"].Value = this.DataBaseOfBackupPath;
                 this.Comm.CommandType = CommandType.Text;
                 this.Comm.ExecuteNonQuery();
             }
@@ -294,7 +293,7 @@ namespace solrevel
             System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcesses();
             foreach (System.Diagnostics.Process process in processes)
             {
-                if (process.ProcessName.ToString().ToLower() == "sqlservr")
+                if (process.ProcessName.ToLower() == "sqlservr")
                 {
                     flag = true;
                     break;

@@ -308,7 +308,7 @@ namespace solrevel
                 string[] ssarray = "姓名|性别|出生时间|发证时间|证号".Split('|');
                 for (int ii = 1; ii <= ssarray.Length; ii++)
                 {
-                    this.cfgHMC[1, ii + 11] = ssarray[ii - 1].ToString();
+                    this.cfgHMC[1, ii + 11] = ssarray[ii - 1];
                 }
 
                 this.cfgHMC.Cols[11].AllowMerging = true;
@@ -321,14 +321,14 @@ namespace solrevel
                 ssarray = "姓名|户籍地|职业".Split('|');
                 for (int ii = 1; ii <= ssarray.Length; ii++)
                 {
-                    this.cfgHMC[1, ii + 5] = ssarray[ii - 1].ToString();
+                    this.cfgHMC[1, ii + 5] = ssarray[ii - 1];
                 }
                 this.cfgHMC.GetCellRange(0, 3, 0, 5).Data = "父亲";
 
                 ssarray = "姓名|户籍地|职业".Split('|');
                 for (int ii = 1; ii <= ssarray.Length; ii++)
                 {
-                    this.cfgHMC[1, ii + 2] = ssarray[ii - 1].ToString();
+                    this.cfgHMC[1, ii + 2] = ssarray[ii - 1];
                 }
 
 
@@ -362,10 +362,10 @@ namespace solrevel
                 this.cfgHMC.Cols[18].Width = 40;
                 if (dt.Rows.Count > 0)
                 {
-                    decimal zze = new decimal(0);
+                    decimal zze = 0;
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        decimal aa = new decimal(0);
+                        decimal aa = 0;
                         try
                         {
                             aa = Convert.ToDecimal(dt.Rows[i].ItemArray[17].ToString());
@@ -557,7 +557,6 @@ namespace solrevel
             try
             {
                 
-                string ss = GetPrintStr();
                 cStimulsoftReport rp = new cStimulsoftReport();
                 rp.MrtStr = System.IO.Path.Combine(Application.StartupPath, "Report", "报表3.mrt");
                 DataTable dt = new DataTable();

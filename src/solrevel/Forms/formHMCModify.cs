@@ -261,7 +261,7 @@ namespace solrevel
             string[] temstr = "姓名|性别|出生时间|发证时间|证号".Split('|');
             for (int i = 1; i <= temstr.Length; i++)
             {
-                this.cfgHMC[1, i + 11] = temstr[i - 1].ToString();
+                this.cfgHMC[1, i + 11] = temstr[i - 1];
             }
             this.cfgHMC.Cols[13].ComboList = "男|女";
             this.cfgHMC.Cols[11].AllowMerging = true;
@@ -294,7 +294,7 @@ namespace solrevel
             temstr = "姓名|户籍地|职业".Split('|');
             for (int i = 1; i <= temstr.Length; i++)
             {
-                this.cfgHMC[1, i + 5] = temstr[i - 1].ToString();
+                this.cfgHMC[1, i + 5] = temstr[i - 1];
             }
             DataEdit de = new DataEdit();
             System.Data.DataTable table = new System.Data.DataTable();
@@ -317,7 +317,7 @@ namespace solrevel
             temstr = "姓名|户籍地|职业".Split('|');
             for (int i = 1; i <= temstr.Length; i++)
             {
-                this.cfgHMC[1, i + 2] = temstr[i - 1].ToString();
+                this.cfgHMC[1, i + 2] = temstr[i - 1];
             }
             this.cfgHMC.Cols[5].ComboList = combo;
             this.cfgHMC.Cols[2].AllowMerging = true;
@@ -358,17 +358,17 @@ namespace solrevel
             this.cfgHMC.Cols[18].Width = 40;
             if (temtable.Rows.Count > 0)
             {
-                decimal sumje = new decimal(0);
+                decimal sumje = 0;
                 for (int i = 0; i < temtable.Rows.Count; i++)
                 {
-                    decimal temje = new decimal(0);
+                    decimal temje = 0;
                     try
                     {
                         temje = Convert.ToDecimal(temtable.Rows[i].ItemArray[17].ToString());
                     }
                     catch
                     {
-                        temje = new decimal(0);
+                        temje = 0;
                     }
                     sumje += temje;
                 }
@@ -412,7 +412,7 @@ namespace solrevel
                         int xh = Convert.ToInt32(this.cfgHMC[this.cfgHMC.Selection.r1, 1].ToString());
                         DataEdit temedit = new DataEdit();
                         temedit.EditData("update hmc set 村社区单位=" + bhid + " where 序号=" + xh, true);
-                        temedit.EditData("update hmc set 操作员='" + SqlText(UserManage.UserName) + "',录入日期='" + DateTime.Now.ToShortDateString() + "'  where 序号=" + Convert.ToInt32(xh), true);
+                        temedit.EditData("update hmc set 操作员='" + SqlText(UserManage.UserName) + "',录入日期='" + DateTime.Now.ToShortDateString() + "'  where 序号=" + xh, true);
                     }
                     if (e.Col == 3)  //父亲姓名
                     {
@@ -436,7 +436,7 @@ namespace solrevel
                         int xh = Convert.ToInt32(this.cfgHMC[this.cfgHMC.Selection.r1, 1].ToString());
                         DataEdit temedit = new DataEdit();
                         temedit.EditData("update hmc set 父亲职业=" + bhid + " where 序号=" + xh, true);
-                        temedit.EditData("update hmc set 操作员='" + SqlText(UserManage.UserName) + "',录入日期='" + DateTime.Now.ToShortDateString() + "'  where 序号=" + Convert.ToInt32(xh), true);
+                        temedit.EditData("update hmc set 操作员='" + SqlText(UserManage.UserName) + "',录入日期='" + DateTime.Now.ToShortDateString() + "'  where 序号=" + xh, true);
                     }
                     if (e.Col == 6)  //母亲姓名
                     {
@@ -460,7 +460,7 @@ namespace solrevel
                         int xh = Convert.ToInt32(this.cfgHMC[this.cfgHMC.Selection.r1, 1].ToString());
                         DataEdit temedit = new DataEdit();
                         temedit.EditData("update hmc set 母亲职业=" + bhid + " where 序号=" + xh, true);
-                        temedit.EditData("update hmc set 操作员='" + SqlText(UserManage.UserName) + "',录入日期='" + DateTime.Now.ToShortDateString() + "'  where 序号=" + Convert.ToInt32(xh), true);
+                        temedit.EditData("update hmc set 操作员='" + SqlText(UserManage.UserName) + "',录入日期='" + DateTime.Now.ToShortDateString() + "'  where 序号=" + xh, true);
                     }
                     if (e.Col == 9) //联系电话
                     {
@@ -484,7 +484,7 @@ namespace solrevel
                         int xh = Convert.ToInt32(this.cfgHMC[this.cfgHMC.Selection.r1, 1].ToString());
                         DataEdit temedit = new DataEdit();
                         temedit.EditData("update hmc set 节育措施=" + bhid + " where 序号=" + xh, true);
-                        temedit.EditData("update hmc set 操作员='" + SqlText(UserManage.UserName) + "',录入日期='" + DateTime.Now.ToShortDateString() + "'  where 序号=" + Convert.ToInt32(xh), true);
+                        temedit.EditData("update hmc set 操作员='" + SqlText(UserManage.UserName) + "',录入日期='" + DateTime.Now.ToShortDateString() + "'  where 序号=" + xh, true);
                     }
                     if (e.Col == 12) //姓名
                     {

@@ -213,7 +213,7 @@ namespace solrevel
 			string[] split = tmpStrs.Split(new Char[] {'|'});
 			for(int i=1;i<=split.Length;i++)
 			{
-				cfgHMC[1,i+11]=split[i-1].ToString();
+				cfgHMC[1,i+11]=split[i-1];
 			}
 			cfgHMC.Cols[11].AllowMerging=true;
 			cr=cfgHMC.GetCellRange(0,11,1,0);
@@ -230,7 +230,7 @@ namespace solrevel
 			split = tmpStrs.Split(new Char[] {'|'});
 			for(int i=1;i<=split.Length;i++)
 			{
-				cfgHMC[1,i+5]=split[i-1].ToString();
+				cfgHMC[1,i+5]=split[i-1];
 			}
 			cr=cfgHMC.GetCellRange(0,3,0,5);
 			cr.Data="父亲";
@@ -238,7 +238,7 @@ namespace solrevel
 			split = tmpStrs.Split(new Char[] {'|'});
 			for(int i=1;i<=split.Length;i++)
 			{
-				cfgHMC[1,i+2]=split[i-1].ToString();
+				cfgHMC[1,i+2]=split[i-1];
 			}
 			cfgHMC.Cols[2].AllowMerging=true;
 			cr=cfgHMC.GetCellRange(0,2,1,0);
@@ -250,8 +250,7 @@ namespace solrevel
 			cfgHMC.Cols[0].Visible=false;
 			cfgHMC.Styles.Fixed.TextAlign=TextAlignEnum.CenterCenter;
 			cfgHMC.Styles.Fixed.BackColor =Color.White;
-			int n=0;
-			n=22;         
+			int n=22;         
 			for(int i=1;i<n;i++)
 			{
 				cfgHMC.Cols[i].Style.TextAlign=TextAlignEnum.CenterCenter;
@@ -277,7 +276,7 @@ namespace solrevel
 
 		private void tsInput_Click(object sender, System.EventArgs e)
 		{
-			if(cfgHMC.DataMember.ToString().Trim().Length>0)
+			if(cfgHMC.DataMember.Trim().Length>0)
 			{
 				savedata();
 			}

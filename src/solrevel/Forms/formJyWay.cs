@@ -122,7 +122,7 @@ namespace solrevel
 			captions=captionStr.Split('|');
             for (int i = 1; i <= captions.Length; i++)
 			{
-				cfgHMC[1,(int)(i+11)]=captions[i-1].ToString();
+				cfgHMC[1,i+11]=captions[i-1];
 			}
 			cfgHMC.Cols[11].AllowMerging=true;
 			cr=cfgHMC.GetCellRange(0,11,1,0);
@@ -140,7 +140,7 @@ namespace solrevel
 			captions=captionStr.Split('|');
             for (int i = 1; i <= captions.Length; i++)
 			{
-				cfgHMC[1,(int)(i+5)]=captions[i-1].ToString();
+				cfgHMC[1,i+5]=captions[i-1];
 			}
 			cr=cfgHMC.GetCellRange(0,3,0,5);
 			cr.Data="父亲";
@@ -149,7 +149,7 @@ namespace solrevel
 			captions=captionStr.Split('|');
             for (int i = 1; i <= captions.Length; i++)
 			{
-                cfgHMC[1, (int)(i + 2)] = captions[i - 1].ToString();
+                cfgHMC[1, i + 2] = captions[i - 1];
 			}
 			cfgHMC.Cols[2].AllowMerging=true;
 			cr=cfgHMC.GetCellRange(0,2,1,0);

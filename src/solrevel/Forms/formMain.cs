@@ -259,7 +259,7 @@ namespace solrevel
             string[] childCaptions = childStr.Split('|');
             for (int i = 1; i <= childCaptions.Length; i++)
             {
-                cfgHMC[1, i + 11] = childCaptions[i - 1].ToString();
+                cfgHMC[1, i + 11] = childCaptions[i - 1];
             }
 
             cfgHMC.Cols[11].AllowMerging = true;
@@ -285,7 +285,7 @@ namespace solrevel
             string[] motherCaptions = motherStr.Split('|');
             for (int i = 1; i <= motherCaptions.Length; i++)
             {
-                cfgHMC[1, i + 5] = motherCaptions[i - 1].ToString();
+                cfgHMC[1, i + 5] = motherCaptions[i - 1];
             }
 
             r = cfgHMC.GetCellRange(0, 3, 0, 5);
@@ -295,7 +295,7 @@ namespace solrevel
             string[] fatherCaptions = fatherStr.Split('|');
             for (int i = 1; i <= fatherCaptions.Length; i++)
             {
-                cfgHMC[1, i + 2] = fatherCaptions[i - 1].ToString();
+                cfgHMC[1, i + 2] = fatherCaptions[i - 1];
             }
             cfgHMC.Cols[2].AllowMerging = true;
 

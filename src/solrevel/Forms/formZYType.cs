@@ -144,7 +144,7 @@ namespace solrevel
 			string strTemp="姓名|性别|出生时间|发证时间|证号"; 
 			string[] arr=strTemp.Split('|');
 			for(int i=1;i<=arr.Length;i++)
-				cfgHMC[1,i+11]=arr[i-1].ToString();
+				cfgHMC[1,i+11]=arr[i-1];
 			
 			//节育措施
 			cfgHMC.Cols[11].AllowMerging=true;
@@ -168,7 +168,7 @@ namespace solrevel
 			strTemp="姓名|户籍地|职业"; 
 			arr=strTemp.Split('|');
 			for(int i=1;i<=arr.Length;i++)
-				cfgHMC[1,i+5]=arr[i-1].ToString();
+				cfgHMC[1,i+5]=arr[i-1];
 
 			//父亲
 			rg=cfgHMC.GetCellRange(0,3,0,5);
@@ -177,7 +177,7 @@ namespace solrevel
 			strTemp="姓名|户籍地|职业"; 
 			arr=strTemp.Split('|');
 			for(int i=1;i<=arr.Length;i++)
-				cfgHMC[1,i+2]=arr[i-1].ToString();
+				cfgHMC[1,i+2]=arr[i-1];
 			
 			//村社区单位
 			cfgHMC.Cols[2].AllowMerging=true;
