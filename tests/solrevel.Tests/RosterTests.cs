@@ -8,9 +8,9 @@ using Xunit;
 
 namespace solrevel.Tests
 {
-    // One test a job, through the program's own forms and classes as formMain opens them.
+    // The roster's tasks, a test each, through the program's own forms and classes as formMain opens them.
     [Collection("program")]
-    public class JobTests
+    public class RosterTests
     {
         private static string Encrypt(string pwd)
         {
@@ -165,7 +165,7 @@ namespace solrevel.Tests
         }
 
         [Fact]
-        public void RightsAreSetPerOperatorAndGuardTheMainWindowsJobs()
+        public void RightsAreSetPerOperatorAndGuardTheMainWindowsActions()
         {
             int id = Operator("操作员乙", "pw2", 0);
             LoginAs("操作员乙", "pw2");

@@ -13,7 +13,7 @@ using Xunit;
 namespace solrevel.Tests
 {
     [Collection("program")]
-    public class MoreJobTests
+    public class PrintSetupAndImportTests
     {
         [Fact]
         public void PrintHandsTheReportEveryRowAndTheColumnsUpToTheRecipient()
@@ -211,7 +211,7 @@ namespace solrevel.Tests
         }
     }
 
-    // The rules the jobs rest on.
+    // The rules the queries rest on.
     [Collection("program")]
     public class RuleTests
     {
