@@ -48,12 +48,12 @@ namespace solrevel
 			this.tsEndTime.Text=DateTime.Now.Year.ToString()+"-"+mytable.Rows[0].ItemArray[5].ToString();
 			this.tsBeginTime.Text=DateTime.Now.AddYears(-1).Year.ToString()+"-"+mytable.Rows[0].ItemArray[4].ToString();
 			
-			int myvalue=DateTime.Now.Year;
-			string selectvalue=myvalue.ToString();
+			int myyear=DateTime.Now.Year;
+			string selectvalue=myyear.ToString();
 			while(myyears>0)
 			{
-				tsYear.ComboBox.Items.Add(myvalue.ToString());
-				myvalue=myvalue-1;
+				tsYear.ComboBox.Items.Add(myyear.ToString());
+				myyear=myyear-1;
 				myyears=myyears-1;
 			}
 			tsYear.ComboBox.Text=selectvalue;
@@ -126,11 +126,11 @@ namespace solrevel
 			mycfr.Data="奖励月份";
 			mycfr=cfgHMC.GetCellRange(0,12,0,16);
 			mycfr.Data="独生子女";
-			string[] myvalue="姓名|性别|出生时间|发证时间|证号".Split('|');
+			string[] mycaptions="姓名|性别|出生时间|发证时间|证号".Split('|');
 			
-			for(int ii=1;ii<=myvalue.Length;ii++)
+			for(int ii=1;ii<=mycaptions.Length;ii++)
 			{
-				cfgHMC[1,ii+11]=myvalue[ii-1];
+				cfgHMC[1,ii+11]=mycaptions[ii-1];
 			}
 			cfgHMC.Cols[11].AllowMerging=true;
 			mycfr=cfgHMC.GetCellRange(0,11,1,0);
@@ -143,19 +143,19 @@ namespace solrevel
 			mycfr.Data="联系电话";
 			mycfr=cfgHMC.GetCellRange(0,6,0,8);
 			mycfr.Data="母亲";
-			myvalue="姓名|户籍地|职业".Split('|');
-			for(int ii=1;ii<myvalue.Length+1;ii++)
+			mycaptions="姓名|户籍地|职业".Split('|');
+			for(int ii=1;ii<mycaptions.Length+1;ii++)
 			{
-				cfgHMC[1,ii+5]=myvalue[ii-1];
+				cfgHMC[1,ii+5]=mycaptions[ii-1];
 			}
 
 			mycfr=cfgHMC.GetCellRange(0,3,0,5);
 			mycfr.Data="父亲";
 
-			myvalue="姓名|户籍地|职业".Split('|');
-			for(int ii=1;ii<myvalue.Length+1;ii++)
+			mycaptions="姓名|户籍地|职业".Split('|');
+			for(int ii=1;ii<mycaptions.Length+1;ii++)
 			{
-				cfgHMC[1,ii+2]=myvalue[ii-1];
+				cfgHMC[1,ii+2]=mycaptions[ii-1];
 			}
 
 			cfgHMC.Cols[2].AllowMerging=true;
